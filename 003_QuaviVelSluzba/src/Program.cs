@@ -1,0 +1,45 @@
+using QuaviVel.Konfigurator;
+using System.ServiceProcess;
+using System.Threading;
+
+namespace QuaviVel.Sluzba
+{
+    static class Program
+    {
+        /// <summary>
+        /// Główny punkt wejścia dla aplikacji.
+        /// </summary>
+        static void Main()
+        {
+            // Waits ten seconds before handing control to the service controller.
+            Thread.Sleep(10000);
+            ServiceBase[] ServicesToRun;
+            ServicesToRun = new ServiceBase[] 
+            { 
+                new QuaviVelSluzba() 
+            };
+
+            // Values 0, 1 and 2 choose Czech, Slovak and English. Any other value leaves the
+            // system UI culture. Only the main thread's UI culture is set here.
+            switch(Nastaveni.NastaveniAplikace.Jazyk)
+            {
+                case 0:
+                {
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("cs-CZ");
+                    break;
+                }
+                case 1:
+                {
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
+                    break;
+                }
+                case 2:
+                {
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+                    break;
+                }
+            }
+            ServiceBase.Run(ServicesToRun);
+        }
+    }
+}
