@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ServiceProcess;
 using System.Linq;
-using QuaviVel.Konfigurator.Nastaveni;
+using static QuaviVel.Konfigurator.Nastaveni;
 using QuaviVel.Konfigurator.Properties;
 
 namespace QuaviVel.Konfigurator

@@ -9,12 +9,8 @@ using System.Resources;
 using System.Threading;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
-using RALBERIO.Cast;
 using QuaviVel.Konfigurator.Properties;
-using QuaviVel.Nastaveni;
 using System.IO.Pipes;
-using QuaviVel.Klient;
-using QuaviVel.Nastaveni.Crypto;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography;
 

@@ -225,7 +225,7 @@ namespace QuaviVel.Klient
                         Nastaveni.NastaveniAplikace.PouzitArchivace,
                         Nastaveni.NastaveniAplikace.OdeslaniIndexovatArchiv,
                         Nastaveni.NastaveniAplikace.ArchivaceVytvaretPodslozky,
-                        Nastaveni.NastaveniAplikace.ArchivovatStazene))
+                        Nastaveni.NastaveniAplikace.OdeslaniPouzitArchovat))
                     {
                         break;
                     }
@@ -824,7 +824,7 @@ namespace QuaviVel.Klient
                         Nastaveni.NastaveniAplikace.PouzitArchivace,
                         Nastaveni.NastaveniAplikace.OdeslaniIndexovatArchiv,
                         Nastaveni.NastaveniAplikace.ArchivaceVytvaretPodslozky,
-                        Nastaveni.NastaveniAplikace.ArchivovatStazene);
+                        Nastaveni.NastaveniAplikace.OdeslaniPouzitArchovat);
                 }
                 catch (Exception ex)
                 {
@@ -931,7 +931,7 @@ namespace QuaviVel.Klient
                     Nastaveni.NastaveniAplikace.PouzitArchivace,
                     Nastaveni.NastaveniAplikace.OdeslaniIndexovatArchiv,
                     Nastaveni.NastaveniAplikace.ArchivaceVytvaretPodslozky,
-                    Nastaveni.NastaveniAplikace.ArchivovatStazene);
+                    Nastaveni.NastaveniAplikace.OdeslaniPouzitArchovat);
                 this.ShowBubble(proxy.StatistikaPrenosu, TypBubliny.Odeslani);
             }
             catch (Exception ex)

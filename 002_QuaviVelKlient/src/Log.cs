@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Diagnostics;
 using QuaviVel.Klient.Properties;
-using QuaviVel.Konfigurator.Nastaveni;
+using static QuaviVel.Konfigurator.Nastaveni;
 using System.Threading;
 
 namespace QuaviVel.Klient

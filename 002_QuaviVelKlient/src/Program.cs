@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
-using QuaviVel.Konfigurator.Nastaveni;
+using static QuaviVel.Konfigurator.Nastaveni;
 
 namespace QuaviVel.Klient {
 
@@ -33,7 +33,7 @@ namespace QuaviVel.Klient {
                         // message.
                         if (args[i].ToLower() == "-c") {
                             i++;
-                            NastaveniAplikace.NacistNastaveni(args[i]);
+                            NacistNastaveni(args[i]);
                         }
                         if (args[i].ToLower() == "-s") {
                             poslat = true;
@@ -73,7 +73,7 @@ namespace QuaviVel.Klient {
                                               NastaveniAplikace.PouzitArchivace,
                                               NastaveniAplikace.OdeslaniIndexovatArchiv,
                                               NastaveniAplikace.ArchivaceVytvaretPodslozky,
-                                              NastaveniAplikace.ArchivovatStazene);
+                                              NastaveniAplikace.OdeslaniPouzitArchovat);
                         }
                         if (stahnout) {
                             proxy.StahniVsechnySoubory(NastaveniAplikace.PrijemSlozkaPrijem,

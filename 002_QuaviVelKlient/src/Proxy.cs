@@ -561,7 +561,7 @@ namespace QuaviVel.Klient
             }
 
             var soubor = new Soubor();
-            var cilovyUzivatel = plnaCestaSouboru.Split('\\')[plnaCestaSouboru.Split('\\').Length-2];
+            var cilovyUzivatel = plnaCestaSouboru.Split('\\', '/')[plnaCestaSouboru.Split('\\', '/').Length-2];
 
             soubor.Data = File.ReadAllBytes(plnaCestaSouboru);
             soubor.Velikost = soubor.Data.Length;
@@ -647,7 +647,7 @@ namespace QuaviVel.Klient
             {
                 for (var j = 0; j < PuvodniPrenos.Length; j++)
                 {
-                    if ((PuvodniPrenos[j] != null) && (Path.GetExtension(PuvodniPrenos[j].Soubor.Jmeno) == VypreparovanePripony[i].ToUpper()))
+                    if ((PuvodniPrenos[j] != null) && (Path.GetExtension(PuvodniPrenos[j].Soubor.Jmeno).TrimStart('.').ToUpper() == VypreparovanePripony[i].ToUpper()))
                     {
                         Serazeno.Add(PuvodniPrenos[j]);
                         PuvodniPrenos[j] = null;

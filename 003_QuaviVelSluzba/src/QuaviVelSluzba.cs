@@ -282,7 +282,7 @@ namespace QuaviVel.Sluzba
                 {
                     proxy = new Klient.Proxy(this.nastaveni.UzivatelskeJmeno, this.nastaveni.Heslo, this.nastaveni.AdresaServeru, this.nastaveni.IdUzivatele);
                 }
-                proxy.PosliVsechnySoubory(nastaveni.OdeslaniSlozkaOdeslani, nastaveni.OdeslaniSlozkaArchivace, nastaveni.OdeslaniIndexovatArchiv, nastaveni.ArchivaceVytvaretPodslozky,nastaveni.ArchivovatStazene);
+                proxy.PosliVsechnySoubory(nastaveni.OdeslaniSlozkaOdeslani, nastaveni.OdeslaniSlozkaArchivace, nastaveni.OdeslaniIndexovatArchiv, nastaveni.ArchivaceVytvaretPodslozky,nastaveni.OdeslaniPouzitArchovat);
 
                 QuaviVel.Klient.Log.ZalogujPripojeni(false);
             }
