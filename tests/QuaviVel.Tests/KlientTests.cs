@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using QuaviVel.Klient;
+using QuaviVel.Konfigurator;
+using Xunit;
+
+namespace QuaviVel.Tests
+{
+    /// <summary>The client (002): headless runs as a user starts them, and the rules of Proxy against the running site.</summary>
+    public class KlientTests
+    {
+        [Fact]
+        public void Odeslani_SouboryKPrijemcumArchivaceNeznamyPrijemceVelkySoubor()
+        {
+            string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            string nastaveni = Prostredi.NastaveniZakaznika(a, koren, "OdeslaniPouzitArchovat", "true");
+            Directory.CreateDirectory(koren + "/Upload/" + b);
+            Directory.CreateDirectory(koren + "/Upload/NIKDO");
+            File.WriteAllText(koren + "/Upload/" + b + "/zprava.txt", "ahoj");
+            File.WriteAllText(koren + "/Upload/" + b + "/rozepsane.tmp", "x");
+            File.WriteAllBytes(koren + "/Upload/" + b + "/velky.bin", new byte[5242881]);
+            File.WriteAllText(koren + "/Upload/NIKDO/nikomu.txt", "x");
+
+            Assert.Equal(0, Prostredi.Spust("QuaviVelKlient.exe", "-c " + nastaveni + " -s"));
+
+            Assert.True(File.Exists(koren + "/Archiv/" + b + "/zprava.txt"));
+            Assert.False(File.Exists(koren + "/Upload/" + b + "/zprava.txt"));
+            Assert.True(File.Exists(koren + "/Upload/" + b + "/rozepsane.tmp"));
+            Assert.True(File.Exists(koren + "/Upload/NIKDO/nikomu.txt"));
+            string log = Prostredi.Log(koren);
+            Assert.Contains("Soubor zprava.txt byl odeslán uživateli " + b, log);
+            Assert.Contains("Soubor velky.bin je větší než 5 MB", log);
+            Assert.Contains("nikomu.txt nebyl odeslán", log);
+            Assert.Equal("zprava.txt", Prostredi.Sql("SELECT s.f_jmeno FROM prenos p JOIN soubor s USING (f_id) WHERE p.id_prijemce = :'p0';", b));
+        }
+
+        [Fact]
+        public void Prijem_DoSlozkyOdesilateleSIndexemAOznacenim()
+        {
+            string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), ka = Prostredi.NovaSlozka(), kb = Prostredi.NovaSlozka();
+            string na = Prostredi.NastaveniZakaznika(a, ka), nb = Prostredi.NastaveniZakaznika(b, kb, "PrijemIndexovat", "true");
+            Directory.CreateDirectory(ka + "/Upload/" + b);
+            File.WriteAllText(ka + "/Upload/" + b + "/zprava.txt", "nova");
+            Assert.Equal(0, Prostredi.Spust("QuaviVelKlient.exe", "-c " + na + " -s"));
+            Directory.CreateDirectory(kb + "/Download/" + a);
+            File.WriteAllText(kb + "/Download/" + a + "/zprava.txt", "stara");
+
+            Assert.Equal(0, Prostredi.Spust("QuaviVelKlient.exe", "-c " + nb + " -r"));
+
+            Assert.Equal("stara", File.ReadAllText(kb + "/Download/" + a + "/zprava.txt"));
+            Assert.Equal("nova", File.ReadAllText(kb + "/Download/" + a + "/zprava(1).txt"));
+            Assert.Equal("t", Prostredi.Sql("SELECT stazeno FROM prenos WHERE id_prijemce = :'p0';", b));
+        }
+
+        private static Proxy Proxy(string id)
+        {
+            return new Proxy(id.ToLower(), "heslo", Prostredi.Url, id);
+        }
+
+        [Fact]
+        public void SeradDlePriority_NejdrivPriponyVZadanemPoradi()
+        {
+            Func<string, QuaviVel.Klient.Server.Prenos> p = j => new QuaviVel.Klient.Server.Prenos { Soubor = new QuaviVel.Klient.Server.Soubor { Jmeno = j } };
+            var serazeno = (QuaviVel.Klient.Server.Prenos[])Prostredi.Volej(Proxy("X"), "SeradDlePriority",
+                new[] { p("a.txt"), p("b.pdf"), p("c.xml"), p("d.PDF") }, "PDF;XML;");
+            Assert.Equal(new[] { "b.pdf", "d.PDF", "c.xml", "a.txt" }, serazeno.Select(x => x.Soubor.Jmeno));
+        }
+
+        [Fact]
+        public void ArchivaceOdeslanych_PodslozkyDataAIndex()
+        {
+            string koren = Prostredi.NovaSlozka();
+            var proxy = Proxy("X");
+            File.WriteAllText(koren + "/a.txt", "1");
+            proxy.ArchiveFile(koren + "/a.txt", koren + "/Archiv", "B", true, false, true);
+            Assert.True(File.Exists(string.Format("{0}/Archiv/{1:yyyy}/{1:MM}/{1:dd}/a.txt", koren, DateTime.Now)));
+
+            File.WriteAllText(koren + "/a.txt", "2");
+            proxy.ArchiveFile(koren + "/a.txt", koren + "/Archiv", "B", true);
+            File.WriteAllText(koren + "/a.txt", "3");
+            proxy.ArchiveFile(koren + "/a.txt", koren + "/Archiv", "B", true, true);
+            Assert.Equal("2", File.ReadAllText(koren + "/Archiv/B/a.txt"));
+            Assert.Equal("3", File.ReadAllText(koren + "/Archiv/B/a_01.txt"));
+        }
+
+        [Fact]
+        public void Statistika_ChybyAUspechyOdeslani()
+        {
+            string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(a, koren));
+            Directory.CreateDirectory(koren + "/Upload/" + b);
+            File.WriteAllBytes(koren + "/Upload/" + b + "/velky.bin", new byte[5242881]);
+            File.WriteAllText(koren + "/Upload/" + b + "/maly.txt", "x");
+            var proxy = Proxy(a);
+            proxy.PosliVsechnySoubory(koren + "/Upload", "", false, false, false);
+            Assert.Equal(2, proxy.StatistikaPrenosu.PosilanoCelkem);
+            Assert.Equal(1, proxy.StatistikaPrenosu.PoslanoPocetOperaci);
+            Assert.Equal(1, proxy.StatistikaPrenosu.PoslanoPocetChyb);
+        }
+    }
+}

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using QuaviVel.Konfigurator;
+using Xunit;
+
+namespace QuaviVel.Tests
+{
+    /// <summary>The settings program (001): its window driven in code under Xvfb, against the running site.</summary>
+    public class KonfiguratorTests
+    {
+        private static OknoNastaveni Otevri()
+        {
+            var okno = new OknoNastaveni();
+            Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
+            return okno;
+        }
+
+        private static T Prvek<T>(Form okno, string jmeno) { return Prostredi.Pole<T>(okno, jmeno); }
+
+        private static System.Collections.Generic.List<string> Klik(Form okno, string tlacitko)
+        {
+            return Prostredi.Hlasky(() => Prostredi.Volej(okno, tlacitko + "_Click", okno, EventArgs.Empty));
+        }
+
+        [Fact]
+        public void BezNastaveni_ZapiseVychoziSoubor()
+        {
+            string vychozi = Path.Combine(Path.GetDirectoryName(new Uri(typeof(Nastaveni).Assembly.CodeBase).LocalPath), "settings.xml");
+            File.Delete(vychozi);
+            Nastaveni.NacistNastaveni("");
+            Assert.True(File.Exists(vychozi));
+            using (var okno = Otevri())
+            {
+                Assert.Equal("http://127.0.0.1:8080/Server.asmx", Prvek<TextBox>(okno, "txtAdresaServeru").Text);
+            }
+        }
+
+        [Fact]
+        public void PouzitAOk_HodnotySeUlozi()
+        {
+            string id = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            string soubor = Prostredi.NastaveniZakaznika(id, koren, "PrijemPripony", "PDF;TXT;", "PrijemPouzitPrioritu", "true");
+            Nastaveni.NacistNastaveni(soubor);
+            using (var okno = Otevri())
+            {
+                Assert.Equal(new[] { "PDF", "TXT" }, Prvek<ListView>(okno, "lvwPrijemPripony").Items.Cast<ListViewItem>().Select(i => i.Text));
+                Prvek<TextBox>(okno, "txtIntervalOdeslat").Text = "91s";
+                Prvek<CheckBox>(okno, "chbxLogMazatStareSoubory").Checked = true;
+                Prvek<TextBox>(okno, "txtLogPocetDnu").Text = "7";
+                Prvek<CheckBox>(okno, "chbxPrijemIndexovat").Checked = false;
+                Assert.Empty(Klik(okno, "btnPouzit"));
+                Prvek<TextBox>(okno, "txtProxyServer").Text = "proxy.local";
+                Assert.Empty(Klik(okno, "btnOk"));
+            }
+            Nastaveni.NacistNastaveni(soubor);
+            var n = Nastaveni.NastaveniAplikace;
+            Assert.Equal(91000, n.IntervalOdchozi);
+            Assert.True(n.LogMazatStareSoubory);
+            Assert.Equal(7, n.LogMazatPoDnech);
+            Assert.False(n.PrijemIndexovat);
+            Assert.Equal("proxy.local", n.ProxyServer);
+            Assert.Equal("PDF;TXT;", n.PrijemPripony);
+        }
+
+        [Fact]
+        public void NeexistujiciSlozky_OdmitnutoANicSeNeulozi()
+        {
+            string id = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            string soubor = Prostredi.NastaveniZakaznika(id, koren);
+            Nastaveni.NacistNastaveni(soubor);
+            string pred = File.ReadAllText(soubor);
+            using (var okno = Otevri())
+            {
+                Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/neni";
+                Assert.Equal(new[] { "Složka pro odesílání neexistuje." }, Klik(okno, "btnOk"));
+                Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/Upload";
+                Prvek<TextBox>(okno, "txtPrijemSlozkaPrijem").Text = koren + "/neni";
+                Assert.Equal(new[] { "Složka pro příjem neexistuje." }, Klik(okno, "btnPouzit"));
+            }
+            Assert.Equal(pred, File.ReadAllText(soubor));
+        }
+
+        [Fact]
+        public void PriponyPrijmu_PridatUpravitSmazatADuplicita()
+        {
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka(), "PrijemPouzitPrioritu", "true"));
+            using (var okno = Otevri())
+            {
+                Prvek<TabControl>(okno, "tbcHlavni").SelectedTab = Prvek<TabPage>(okno, "tabPrijem");
+                Application.DoEvents();
+                var text = Prvek<TextBox>(okno, "txtPrijemPripony");
+                var seznam = Prvek<ListView>(okno, "lvwPrijemPripony");
+                text.Text = "pdf";
+                Klik(okno, "btnPrijemPridat");
+                text.Text = "PDF";
+                Assert.Equal(new[] { "Tato přípona je již zadána." }, Klik(okno, "btnPrijemPridat"));
+                seznam.Items[0].Focused = true;
+                text.Text = "xml";
+                Klik(okno, "btnPrijemUpravit");
+                Assert.Equal("XML", seznam.Items.Cast<ListViewItem>().Single().Text);
+                seznam.Items[0].Selected = true;
+                Klik(okno, "btnPrijemSmazat");
+                Assert.Empty(seznam.Items);
+            }
+        }
+
+        [Fact]
+        public void OveritPripojeni_DobreAChybneHeslo()
+        {
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()));
+            using (var okno = Otevri())
+            {
+                Assert.Equal(new[] { "Připojení k serveru bylo úspěšně ověřeno." }, Klik(okno, "btnOveritPripojeni"));
+                Prvek<TextBox>(okno, "txtHeslo").Text = "spatne";
+                Assert.Equal(new[] { "Nepodařilo se navázat spojení se serverem.", "Není zadáno uživatelské jméno nebo heslo." }, Klik(okno, "btnOveritPripojeni"));
+            }
+        }
+
+        [Fact]
+        public void UpozorneniADorucenky_JdouNaServerAVraceji()
+        {
+            string id = Prostredi.Zakaznik();
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(id, Prostredi.NovaSlozka()));
+            using (var okno = Otevri())
+            {
+                Prvek<CheckBox>(okno, "chbxEmailZapnout").Checked = true;
+                Prvek<TextBox>(okno, "txtEmailInterval").Text = "24";
+                Prvek<TextBox>(okno, "txtEmailAdresa").Text = "upozorneni@example.cz";
+                Prvek<CheckBox>(okno, "chbxEmailZasilatDorucenky").Checked = true;
+                Assert.Empty(Klik(okno, "btnOk"));
+            }
+            Assert.Equal("t|24|upozorneni@example.cz|t", Prostredi.Sql("SELECT alertenabled, alertafterhours, mail, dorucenky FROM zakaznik WHERE id = :'p0';", id));
+            using (var okno = Otevri())
+            {
+                Assert.Equal("upozorneni@example.cz", Prvek<TextBox>(okno, "txtEmailAdresa").Text);
+                Assert.True(Prvek<CheckBox>(okno, "chbxEmailZasilatDorucenky").Checked);
+            }
+        }
+
+        [Theory]
+        [InlineData("91s", 91000)]
+        [InlineData("12", 720000)]
+        [InlineData("nesmysl", 60000)]
+        public void Interval_TextNaMilisekundy(string text, int ms)
+        {
+            Nastaveni.NastaveniAplikace.IntervalOdchoziStr = text;
+            Nastaveni.NastaveniAplikace.IntervalPrichoziStr = text;
+            Assert.Equal(ms, Nastaveni.NastaveniAplikace.IntervalOdchozi);
+            Assert.Equal(ms, Nastaveni.NastaveniAplikace.IntervalPrichozi);
+        }
+    }
+}
