@@ -1,0 +1,99 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using QuaviVel.Konfigurator;
+using QuaviVel.Utils;
+using Xunit;
+
+namespace QuaviVel.Tests
+{
+    /// <summary>The service (003) under mono-service, and 001's ObsluhaSluzby over the service-manager stand-in.</summary>
+    public class SluzbaTests : IDisposable
+    {
+        private readonly string nastaveniVBin = Path.Combine(Prostredi.Bin, "settings.xml");
+        private readonly string zaloha;
+        private readonly string registrace = Prostredi.NovaSlozka();
+
+        public SluzbaTests()
+        {
+            zaloha = File.Exists(nastaveniVBin) ? File.ReadAllText(nastaveniVBin) : null;
+            Environment.SetEnvironmentVariable("QUAVIVEL_SERVICES", registrace);
+        }
+
+        public void Dispose()
+        {
+            if (zaloha != null) File.WriteAllText(nastaveniVBin, zaloha); else File.Delete(nastaveniVBin);
+        }
+
+        private static string StavovyLog()
+        {
+            string soubor = Path.Combine(Prostredi.Bin, "Logs", DateTime.Today.ToString("yyyyMMdd") + "_ServiceState.log");
+            return File.Exists(soubor) ? File.ReadAllText(soubor) : "";
+        }
+
+        private static void Cekej(Func<bool> podminka, int sekund)
+        {
+            for (int i = 0; i < sekund * 4 && !podminka(); i++) Thread.Sleep(250);
+            Assert.True(podminka());
+        }
+
+        [Fact]
+        public void BezInstalace_SluzbaNebeziABezChyby()
+        {
+            var hlasky = Prostredi.Hlasky(() => Assert.False(new ObsluhaSluzby().KontrolaSluzby()));
+            Assert.Empty(hlasky);
+            Assert.False(Nastaveni.NastaveniAplikace.Service);
+        }
+
+        [Fact]
+        public void Nainstalovana_SpustitAZastavit()
+        {
+            File.Copy(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()), nastaveniVBin, true);
+            File.WriteAllText(Path.Combine(registrace, "MediDat.service"), Path.Combine(Prostredi.Bin, "QuaviVelSluzba.exe") + "\n");
+            var obsluha = new ObsluhaSluzby();
+            Assert.False(obsluha.KontrolaSluzby());
+            Assert.True(Nastaveni.NastaveniAplikace.Service);
+            int pocetStartu = StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna"));
+
+            Assert.True(obsluha.SpustitSluzbu());
+            Assert.True(obsluha.KontrolaSluzby());
+            Cekej(() => StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna")) > pocetStartu, 30);
+
+            Assert.True(obsluha.ZastavitSluzbu());
+            Assert.False(obsluha.KontrolaSluzby());
+            Assert.EndsWith("Služba MediDat byla zastavena.", StavovyLog().TrimEnd());
+        }
+
+        [Fact]
+        public void PruchodCasovace_StahneOdesleAMazeArchiv()
+        {
+            string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            File.Copy(Prostredi.NastaveniZakaznika(a, koren, "IntervalOdchoziStr", "2s", "IntervalPrichoziStr", "2s", "MazatArchiv", "true", "MazatArchivDny", "0", "OdeslaniPouzitArchovat", "true"), nastaveniVBin, true);
+            Directory.CreateDirectory(koren + "/Upload/" + b);
+            File.WriteAllText(koren + "/Upload/" + b + "/od-sluzby.txt", "ze sluzby");
+            File.WriteAllText(koren + "/Archiv/stary.txt", "x");
+            byte[] data = Encoding.UTF8.GetBytes("pro sluzbu");
+            new QuaviVel.Klient.Server.Server { Url = Prostredi.Url, AuthHeaderValue = new QuaviVel.Klient.Server.AuthHeader { Login = b.ToLower(), Heslo = "heslo" } }
+                .PosliSoubor(a, new QuaviVel.Klient.Server.Soubor { Jmeno = "pro-sluzbu.txt", Data = data, Velikost = data.Length, Crc = Crc32.Spocitej(data) });
+
+            string zamek = Path.Combine(registrace, "sluzba.lock");
+            var info = new ProcessStartInfo("mono-service", "-l:" + zamek + " QuaviVelSluzba.exe") { UseShellExecute = false, WorkingDirectory = Prostredi.Bin };
+            Process.Start(info).WaitForExit();
+            try
+            {
+                Cekej(() => File.Exists(koren + "/Download/" + b + "/pro-sluzbu.txt"), 40);
+                Cekej(() => Prostredi.Sql("SELECT count(*) FROM prenos WHERE id_prijemce = :'p0';", b) == "1", 10);
+                Assert.Contains("Služba MediDat úspěšně načetla nastavení aplikace.", StavovyLog());
+                Assert.False(File.Exists(koren + "/Archiv/stary.txt"));
+            }
+            finally
+            {
+                Process.Start("kill", "-TERM " + File.ReadAllText(zamek).Trim()).WaitForExit();
+            }
+            Cekej(() => StavovyLog().TrimEnd().EndsWith("Služba MediDat byla zastavena."), 10);
+        }
+    }
+}
