@@ -95,6 +95,22 @@ namespace QuaviVel.Tests
             }
         }
 
+        /// <summary>Puts a settings file beside the programs in bin/ until disposed, then puts back what was there.</summary>
+        public static IDisposable NastaveniVBin(string soubor)
+        {
+            string cil = Path.Combine(Bin, "settings.xml");
+            string zaloha = File.Exists(cil) ? File.ReadAllText(cil) : null;
+            File.Copy(soubor, cil, true);
+            return new Obnova(() => { if (zaloha != null) File.WriteAllText(cil, zaloha); else File.Delete(cil); });
+        }
+
+        private class Obnova : IDisposable
+        {
+            private readonly Action akce;
+            public Obnova(Action akce) { this.akce = akce; }
+            public void Dispose() { akce(); }
+        }
+
         public static string Log(string koren)
         {
             return string.Join("\n", Directory.GetFiles(Path.Combine(koren, "Logs")).Select(File.ReadAllText));

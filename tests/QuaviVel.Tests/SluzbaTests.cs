@@ -13,19 +13,17 @@ namespace QuaviVel.Tests
     /// <summary>The service (003) under mono-service, and 001's ObsluhaSluzby over the service-manager stand-in.</summary>
     public class SluzbaTests : IDisposable
     {
-        private readonly string nastaveniVBin = Path.Combine(Prostredi.Bin, "settings.xml");
-        private readonly string zaloha;
         private readonly string registrace = Prostredi.NovaSlozka();
+        private IDisposable nastaveniVBin;
 
         public SluzbaTests()
         {
-            zaloha = File.Exists(nastaveniVBin) ? File.ReadAllText(nastaveniVBin) : null;
             Environment.SetEnvironmentVariable("QUAVIVEL_SERVICES", registrace);
         }
 
         public void Dispose()
         {
-            if (zaloha != null) File.WriteAllText(nastaveniVBin, zaloha); else File.Delete(nastaveniVBin);
+            if (nastaveniVBin != null) nastaveniVBin.Dispose();
         }
 
         private static string StavovyLog()
@@ -51,7 +49,7 @@ namespace QuaviVel.Tests
         [Fact]
         public void Nainstalovana_SpustitAZastavit()
         {
-            File.Copy(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()), nastaveniVBin, true);
+            nastaveniVBin = Prostredi.NastaveniVBin(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()));
             File.WriteAllText(Path.Combine(registrace, "MediDat.service"), Path.Combine(Prostredi.Bin, "QuaviVelSluzba.exe") + "\n");
             var obsluha = new ObsluhaSluzby();
             Assert.False(obsluha.KontrolaSluzby());
@@ -71,7 +69,7 @@ namespace QuaviVel.Tests
         public void PruchodCasovace_StahneOdesleAMazeArchiv()
         {
             string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
-            File.Copy(Prostredi.NastaveniZakaznika(a, koren, "IntervalOdchoziStr", "2s", "IntervalPrichoziStr", "2s", "MazatArchiv", "true", "MazatArchivDny", "0", "OdeslaniPouzitArchovat", "true"), nastaveniVBin, true);
+            nastaveniVBin = Prostredi.NastaveniVBin(Prostredi.NastaveniZakaznika(a, koren, "IntervalOdchoziStr", "2s", "IntervalPrichoziStr", "2s", "MazatArchiv", "true", "MazatArchivDny", "0", "OdeslaniPouzitArchovat", "true"));
             Directory.CreateDirectory(koren + "/Upload/" + b);
             File.WriteAllText(koren + "/Upload/" + b + "/od-sluzby.txt", "ze sluzby");
             File.WriteAllText(koren + "/Archiv/stary.txt", "x");
