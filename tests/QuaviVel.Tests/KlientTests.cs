@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using QuaviVel.Klient;
 using QuaviVel.Konfigurator;
 using Xunit;
@@ -52,6 +53,26 @@ namespace QuaviVel.Tests
             Assert.Equal("stara", File.ReadAllText(kb + "/Download/" + a + "/zprava.txt"));
             Assert.Equal("nova", File.ReadAllText(kb + "/Download/" + a + "/zprava(1).txt"));
             Assert.Equal("t", Prostredi.Sql("SELECT stazeno FROM prenos WHERE id_prijemce = :'p0';", b));
+        }
+
+        [Fact]
+        public void Okno_OdeslatTlacitkemAPripojeni()
+        {
+            string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(a, koren, "OdeslaniPouzitArchovat", "true"));
+            Directory.CreateDirectory(koren + "/Upload/" + b);
+            using (var okno = new HlavniOkno())
+            {
+                Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
+                File.WriteAllText(koren + "/Upload/" + b + "/tlacitkem.txt", "x");
+                var odeslat = Prostredi.Pole<Button>(okno, "btnOdeslat");
+                Prostredi.Volej(okno, "btnOdeslat_Click", okno, EventArgs.Empty);
+                for (int i = 0; i < 200 && !odeslat.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                Assert.True(odeslat.Enabled);
+            }
+            Assert.Equal("tlacitkem.txt", Prostredi.Sql("SELECT s.f_jmeno FROM prenos p JOIN soubor s USING (f_id) WHERE p.id_prijemce = :'p0';", b));
+            Assert.True(File.Exists(koren + "/Archiv/" + b + "/tlacitkem.txt"));
+            Assert.Contains("Navázáno spojení se serverem.", Prostredi.Log(koren));
         }
 
         private static Proxy Proxy(string id)
