@@ -4,6 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using QuaviVel.Klient;
 using QuaviVel.Konfigurator;
 using QuaviVel.Utils;
 using Xunit;
@@ -46,22 +49,44 @@ namespace QuaviVel.Tests
             Assert.False(Nastaveni.NastaveniAplikace.Service);
         }
 
-        [Fact]
-        public void Nainstalovana_SpustitAZastavit()
+        private static List<string> OkBezSluzby(bool sluzba)
         {
-            nastaveniVBin = Prostredi.NastaveniVBin(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()));
+            using (var okno = new OknoNastaveni())
+            {
+                Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
+                Assert.True(Prostredi.Pole<CheckBox>(okno, "chbxNastavitJakoSluzbu").Enabled);
+                Prostredi.Pole<CheckBox>(okno, "chbxNastavitJakoSluzbu").Checked = sluzba;
+                return Prostredi.Hlasky(() => Prostredi.Volej(okno, "btnOk_Click", okno, EventArgs.Empty));
+            }
+        }
+
+        [Fact]
+        public void Nainstalovana_SpustitAZastavitZOknaAKlientUstoupi()
+        {
+            string koren = Prostredi.NovaSlozka(), soubor = Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), koren);
+            nastaveniVBin = Prostredi.NastaveniVBin(soubor);
+            Nastaveni.NacistNastaveni(soubor);
             File.WriteAllText(Path.Combine(registrace, "MediDat.service"), Path.Combine(Prostredi.Bin, "QuaviVelSluzba.exe") + "\n");
-            var obsluha = new ObsluhaSluzby();
-            Assert.False(obsluha.KontrolaSluzby());
-            Assert.True(Nastaveni.NastaveniAplikace.Service);
             int pocetStartu = StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna"));
 
-            Assert.True(obsluha.SpustitSluzbu());
-            Assert.True(obsluha.KontrolaSluzby());
+            Assert.Contains("Služba QuaviVel byla spuštěna. Soubory se nyní přenášejí službou.", OkBezSluzby(true));
+            Assert.True(new ObsluhaSluzby().KontrolaSluzby());
             Cekej(() => StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna")) > pocetStartu, 30);
 
-            Assert.True(obsluha.ZastavitSluzbu());
-            Assert.False(obsluha.KontrolaSluzby());
+            using (var okno = new HlavniOkno())
+            {
+                var odeslat = Prostredi.Pole<Button>(okno, "btnOdeslat");
+                Assert.Contains("Aplikace je již spuštěna jako služba.\nSoubory přenáší služba.",
+                    Prostredi.Hlasky(() => Prostredi.Volej(okno, "btnOdeslat_Click", okno, EventArgs.Empty)).Select(t => t.Replace(Environment.NewLine, "\n")));
+                for (int i = 0; i < 200 && !odeslat.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                Directory.CreateDirectory(koren + "/Upload/NIKDO");
+                File.WriteAllText(koren + "/Upload/NIKDO/x.txt", "x");
+                Prostredi.Volej(okno, "tmrAutomatickyOdeslat_Tick", null, null);
+                Assert.DoesNotContain("x.txt", Prostredi.Log(koren));
+            }
+
+            Assert.Contains("Služba QuaviVel byla zastavena.", OkBezSluzby(false));
+            Assert.False(new ObsluhaSluzby().KontrolaSluzby());
             Assert.EndsWith("Služba MediDat byla zastavena.", StavovyLog().TrimEnd());
         }
 
