@@ -139,6 +139,33 @@ namespace QuaviVel.Tests
             }
         }
 
+        private static void Prikaz(string program, string argumenty, string slozka)
+        {
+            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, argumenty) { UseShellExecute = false, WorkingDirectory = slozka, RedirectStandardOutput = true });
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        [Fact]
+        public void Secure_NajdeCertifikatASifrujeProNejADesifruje()
+        {
+            string slozka = Prostredi.NovaSlozka();
+            Prikaz("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.crt -days 2 -subj /CN=QuaviVelTest", slozka);
+            Prikaz("openssl", "pkcs12 -export -in c.crt -inkey k.pem -out c.pfx -passout pass:x -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", slozka);
+            Prikaz("certmgr", "-add -c My c.crt", slozka);
+            Prikaz("certmgr", "-importKey -c -p x My c.pfx", slozka);
+            var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(slozka, "c.crt"));
+
+            Assert.NotNull(Secure.FindCertificate(cert.SerialNumber, cert.GetCertHashString()));
+            Assert.Null(Secure.FindCertificate(cert.SerialNumber, "00"));
+            Secure.RecipientCert[cert.SerialNumber] = cert;
+            byte[] data = { 1, 2, 3, 4 };
+            byte[] sifra = Secure.EncryptData(data, new Nastaveni.RecipientCertificate("X", cert.SerialNumber, cert.GetCertHashString(), true));
+            Assert.NotEqual(data, sifra);
+            Assert.Equal(data, Secure.DecryptData(sifra, new Nastaveni.MyCertificate("X", cert.SerialNumber, cert.GetCertHashString())));
+        }
+
         [Theory]
         [InlineData("91s", 91000)]
         [InlineData("12", 720000)]
