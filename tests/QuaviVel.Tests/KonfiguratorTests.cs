@@ -70,9 +70,10 @@ namespace QuaviVel.Tests
             string id = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
             string soubor = Prostredi.NastaveniZakaznika(id, koren);
             Nastaveni.NacistNastaveni(soubor);
-            string pred = File.ReadAllText(soubor);
+            string pred;
             using (var okno = Otevri())
             {
+                pred = File.ReadAllText(soubor);
                 Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/neni";
                 Assert.Equal(new[] { "Složka pro odesílání neexistuje." }, Klik(okno, "btnOk"));
                 Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/Upload";

@@ -27,6 +27,7 @@ namespace QuaviVel.Tests
         public void Dispose()
         {
             if (nastaveniVBin != null) nastaveniVBin.Dispose();
+            Environment.SetEnvironmentVariable("QUAVIVEL_SERVICES", null);
         }
 
         private static string StavovyLog()
