@@ -18,13 +18,13 @@ if [ "$1" = stop ]; then stop; exit 0; fi
 stop
 
 # Database: the cluster, the role and database quavivel, and the schema.
-pg_ctlcluster 15 main start 2>/dev/null || true
+pg_ctlcluster $(pg_lsclusters -h | awk 'NR==1 {print $1, $2}') start 2>/dev/null || true
 until pg_isready -q -h 127.0.0.1; do sleep 1; done
 su postgres -c "psql -qtAc \"SELECT 1 FROM pg_roles WHERE rolname='quavivel'\"" | grep -q 1 ||
     su postgres -c "psql -qc \"CREATE ROLE quavivel LOGIN PASSWORD 'quavivel'\""
 su postgres -c "psql -qtAc \"SELECT 1 FROM pg_database WHERE datname='quavivel'\"" | grep -q 1 ||
     su postgres -c "createdb -O quavivel quavivel"
-PGPASSWORD=quavivel psql -q -h 127.0.0.1 -U quavivel -d quavivel -v ON_ERROR_STOP=1 -f "$SITE/sql/schema.sql"
+PGOPTIONS="-c client_min_messages=warning" PGPASSWORD=quavivel psql -q -h 127.0.0.1 -U quavivel -d quavivel -v ON_ERROR_STOP=1 -f "$SITE/sql/schema.sql"
 
 # The web service: started from the site folder, where Web.config's relative paths point.
 cd "$SITE"
