@@ -41,9 +41,10 @@ namespace QuaviVel.Tests
         public void Prijem_DoSlozkyOdesilateleSIndexemAOznacenim()
         {
             string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), ka = Prostredi.NovaSlozka(), kb = Prostredi.NovaSlozka();
-            string na = Prostredi.NastaveniZakaznika(a, ka), nb = Prostredi.NastaveniZakaznika(b, kb, "PrijemIndexovat", "true");
+            string na = Prostredi.NastaveniZakaznika(a, ka), nb = Prostredi.NastaveniZakaznika(b, kb, "PrijemIndexovat", "true", "PrijemPodslozkaLIS", "true", "PrijemPodslozkaLab", "true");
             Directory.CreateDirectory(ka + "/Upload/" + b);
             File.WriteAllText(ka + "/Upload/" + b + "/zprava.txt", "nova");
+            File.WriteAllText(ka + "/Upload/" + b + "/vysledek.xml", "<zprava><hlavicka kod_prog=\"LISX\"/><is><a><jmeno>LAB1</jmeno></a></is></zprava>");
             Assert.Equal(0, Prostredi.Spust("QuaviVelKlient.exe", "-c " + na + " -s"));
             Directory.CreateDirectory(kb + "/Download/" + a);
             File.WriteAllText(kb + "/Download/" + a + "/zprava.txt", "stara");
@@ -52,7 +53,8 @@ namespace QuaviVel.Tests
 
             Assert.Equal("stara", File.ReadAllText(kb + "/Download/" + a + "/zprava.txt"));
             Assert.Equal("nova", File.ReadAllText(kb + "/Download/" + a + "/zprava(1).txt"));
-            Assert.Equal("t", Prostredi.Sql("SELECT stazeno FROM prenos WHERE id_prijemce = :'p0';", b));
+            Assert.True(File.Exists(kb + "/Download/" + a + "/LISX/LAB1/vysledek.xml"));
+            Assert.Equal("true|true", Prostredi.Sql("SELECT string_agg(stazeno::text, '|') FROM prenos WHERE id_prijemce = :'p0';", b));
         }
 
         [Fact]
