@@ -20,9 +20,8 @@ namespace QuaviVel.Tests
         public void Konfigurator_VolbaJazykaPrelozi()
         {
             Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()));
-            using (var okno = new OknoNastaveni())
+            using (var okno = Prostredi.Ukaz(new OknoNastaveni()))
             {
-                Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
                 var jazyk = Prostredi.Pole<ComboBox>(okno, "cmbJazyk");
                 var pouzit = Prostredi.Pole<Button>(okno, "btnPouzit");
                 Assert.Equal("Použít", pouzit.Text);

@@ -63,14 +63,12 @@ namespace QuaviVel.Tests
             string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
             Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(a, koren, "OdeslaniPouzitArchovat", "true"));
             Directory.CreateDirectory(koren + "/Upload/" + b);
-            using (var okno = new HlavniOkno())
+            using (var okno = Prostredi.Ukaz(new HlavniOkno()))
             {
-                Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
                 File.WriteAllText(koren + "/Upload/" + b + "/tlacitkem.txt", "x");
                 var odeslat = Prostredi.Pole<Button>(okno, "btnOdeslat");
                 Prostredi.Volej(okno, "btnOdeslat_Click", okno, EventArgs.Empty);
-                for (int i = 0; i < 200 && !odeslat.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
-                Assert.True(odeslat.Enabled);
+                Prostredi.Cekej(() => odeslat.Enabled, 10);
             }
             Assert.Equal("tlacitkem.txt", Prostredi.Sql("SELECT s.f_jmeno FROM prenos p JOIN soubor s USING (f_id) WHERE p.id_prijemce = :'p0';", b));
             Assert.True(File.Exists(koren + "/Archiv/" + b + "/tlacitkem.txt"));

@@ -12,17 +12,10 @@ namespace QuaviVel.Tests
     {
         private static OknoNastaveni Otevri()
         {
-            var okno = new OknoNastaveni();
-            Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
-            return okno;
+            return Prostredi.Ukaz(new OknoNastaveni());
         }
 
         private static T Prvek<T>(Form okno, string jmeno) { return Prostredi.Pole<T>(okno, jmeno); }
-
-        private static System.Collections.Generic.List<string> Klik(Form okno, string tlacitko)
-        {
-            return Prostredi.Hlasky(() => Prostredi.Volej(okno, tlacitko + "_Click", okno, EventArgs.Empty));
-        }
 
         [Fact]
         public void BezNastaveni_ZapiseVychoziSoubor()
@@ -50,9 +43,9 @@ namespace QuaviVel.Tests
                 Prvek<CheckBox>(okno, "chbxLogMazatStareSoubory").Checked = true;
                 Prvek<TextBox>(okno, "txtLogPocetDnu").Text = "7";
                 Prvek<CheckBox>(okno, "chbxPrijemIndexovat").Checked = false;
-                Assert.Empty(Klik(okno, "btnPouzit"));
+                Assert.Empty(Prostredi.Klik(okno, "btnPouzit"));
                 Prvek<TextBox>(okno, "txtProxyServer").Text = "proxy.local";
-                Assert.Empty(Klik(okno, "btnOk"));
+                Assert.Empty(Prostredi.Klik(okno, "btnOk"));
             }
             Nastaveni.NacistNastaveni(soubor);
             var n = Nastaveni.NastaveniAplikace;
@@ -75,10 +68,10 @@ namespace QuaviVel.Tests
             {
                 pred = File.ReadAllText(soubor);
                 Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/neni";
-                Assert.Equal(new[] { "Složka pro odesílání neexistuje." }, Klik(okno, "btnOk"));
+                Assert.Equal(new[] { "Složka pro odesílání neexistuje." }, Prostredi.Klik(okno, "btnOk"));
                 Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/Upload";
                 Prvek<TextBox>(okno, "txtPrijemSlozkaPrijem").Text = koren + "/neni";
-                Assert.Equal(new[] { "Složka pro příjem neexistuje." }, Klik(okno, "btnPouzit"));
+                Assert.Equal(new[] { "Složka pro příjem neexistuje." }, Prostredi.Klik(okno, "btnPouzit"));
             }
             Assert.Equal(pred, File.ReadAllText(soubor));
         }
@@ -94,15 +87,15 @@ namespace QuaviVel.Tests
                 var text = Prvek<TextBox>(okno, "txtPrijemPripony");
                 var seznam = Prvek<ListView>(okno, "lvwPrijemPripony");
                 text.Text = "pdf";
-                Klik(okno, "btnPrijemPridat");
+                Prostredi.Klik(okno, "btnPrijemPridat");
                 text.Text = "PDF";
-                Assert.Equal(new[] { "Tato přípona je již zadána." }, Klik(okno, "btnPrijemPridat"));
+                Assert.Equal(new[] { "Tato přípona je již zadána." }, Prostredi.Klik(okno, "btnPrijemPridat"));
                 seznam.Items[0].Focused = true;
                 text.Text = "xml";
-                Klik(okno, "btnPrijemUpravit");
+                Prostredi.Klik(okno, "btnPrijemUpravit");
                 Assert.Equal("XML", seznam.Items.Cast<ListViewItem>().Single().Text);
                 seznam.Items[0].Selected = true;
-                Klik(okno, "btnPrijemSmazat");
+                Prostredi.Klik(okno, "btnPrijemSmazat");
                 Assert.Empty(seznam.Items);
             }
         }
@@ -113,9 +106,9 @@ namespace QuaviVel.Tests
             Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()));
             using (var okno = Otevri())
             {
-                Assert.Equal(new[] { "Připojení k serveru bylo úspěšně ověřeno." }, Klik(okno, "btnOveritPripojeni"));
+                Assert.Equal(new[] { "Připojení k serveru bylo úspěšně ověřeno." }, Prostredi.Klik(okno, "btnOveritPripojeni"));
                 Prvek<TextBox>(okno, "txtHeslo").Text = "spatne";
-                Assert.Equal(new[] { "Nepodařilo se navázat spojení se serverem.", "Není zadáno uživatelské jméno nebo heslo." }, Klik(okno, "btnOveritPripojeni"));
+                Assert.Equal(new[] { "Nepodařilo se navázat spojení se serverem.", "Není zadáno uživatelské jméno nebo heslo." }, Prostredi.Klik(okno, "btnOveritPripojeni"));
             }
         }
 
@@ -130,7 +123,7 @@ namespace QuaviVel.Tests
                 Prvek<TextBox>(okno, "txtEmailInterval").Text = "24";
                 Prvek<TextBox>(okno, "txtEmailAdresa").Text = "upozorneni@example.cz";
                 Prvek<CheckBox>(okno, "chbxEmailZasilatDorucenky").Checked = true;
-                Assert.Empty(Klik(okno, "btnOk"));
+                Assert.Empty(Prostredi.Klik(okno, "btnOk"));
             }
             Assert.Equal("t|24|upozorneni@example.cz|t", Prostredi.Sql("SELECT alertenabled, alertafterhours, mail, dorucenky FROM zakaznik WHERE id = :'p0';", id));
             using (var okno = Otevri())
@@ -140,22 +133,14 @@ namespace QuaviVel.Tests
             }
         }
 
-        private static void Prikaz(string program, string argumenty, string slozka)
-        {
-            var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(program, argumenty) { UseShellExecute = false, WorkingDirectory = slozka, RedirectStandardOutput = true });
-            p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            Assert.Equal(0, p.ExitCode);
-        }
-
         [Fact]
         public void Secure_NajdeCertifikatASifrujeProNejADesifruje()
         {
             string slozka = Prostredi.NovaSlozka();
-            Prikaz("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.crt -days 2 -subj /CN=QuaviVelTest", slozka);
-            Prikaz("openssl", "pkcs12 -export -in c.crt -inkey k.pem -out c.pfx -passout pass:x -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", slozka);
-            Prikaz("certmgr", "-add -c My c.crt", slozka);
-            Prikaz("certmgr", "-importKey -c -p x My c.pfx", slozka);
+            Prostredi.Prikaz("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout k.pem -out c.crt -days 2 -subj /CN=QuaviVelTest", slozka);
+            Prostredi.Prikaz("openssl", "pkcs12 -export -in c.crt -inkey k.pem -out c.pfx -passout pass:x -keypbe PBE-SHA1-3DES -certpbe PBE-SHA1-3DES -macalg sha1", slozka);
+            Prostredi.Prikaz("certmgr", "-add -c My c.crt", slozka);
+            Prostredi.Prikaz("certmgr", "-importKey -c -p x My c.pfx", slozka);
             var cert = new System.Security.Cryptography.X509Certificates.X509Certificate2(Path.Combine(slozka, "c.crt"));
 
             Assert.NotNull(Secure.FindCertificate(cert.SerialNumber, cert.GetCertHashString()));

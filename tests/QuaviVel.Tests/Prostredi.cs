@@ -126,6 +126,35 @@ namespace QuaviVel.Tests
             return o.GetType().GetMethod(metoda, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, argumenty);
         }
 
+        /// <summary>Runs a command line tool in a folder and checks that it succeeded.</summary>
+        public static void Prikaz(string program, string argumenty, string slozka)
+        {
+            var p = Process.Start(new ProcessStartInfo(program, argumenty) { UseShellExecute = false, WorkingDirectory = slozka, RedirectStandardOutput = true });
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        /// <summary>Waits, handling window messages, until the condition holds or the time runs out.</summary>
+        public static void Cekej(Func<bool> podminka, int sekund)
+        {
+            for (int i = 0; i < sekund * 20 && !podminka(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.True(podminka());
+        }
+
+        /// <summary>Shows a window, so that its Load runs, closing the message boxes it shows.</summary>
+        public static T Ukaz<T>(T okno) where T : Form
+        {
+            Hlasky(() => { okno.Show(); Application.DoEvents(); });
+            return okno;
+        }
+
+        /// <summary>Clicks a button of a window through its Click handler; returns the texts of the message boxes shown.</summary>
+        public static List<string> Klik(Form okno, string tlacitko)
+        {
+            return Hlasky(() => Volej(okno, tlacitko + "_Click", okno, EventArgs.Empty));
+        }
+
         /// <summary>Runs the action and closes each message box it shows; returns their texts.</summary>
         public static List<string> Hlasky(Action akce)
         {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using QuaviVel.Klient;
@@ -36,12 +35,6 @@ namespace QuaviVel.Tests
             return File.Exists(soubor) ? File.ReadAllText(soubor) : "";
         }
 
-        private static void Cekej(Func<bool> podminka, int sekund)
-        {
-            for (int i = 0; i < sekund * 4 && !podminka(); i++) Thread.Sleep(250);
-            Assert.True(podminka());
-        }
-
         [Fact]
         public void BezInstalace_SluzbaNebeziABezChyby()
         {
@@ -50,14 +43,13 @@ namespace QuaviVel.Tests
             Assert.False(Nastaveni.NastaveniAplikace.Service);
         }
 
-        private static List<string> OkBezSluzby(bool sluzba)
+        private static List<string> OkSeSluzbou(bool sluzba)
         {
-            using (var okno = new OknoNastaveni())
+            using (var okno = Prostredi.Ukaz(new OknoNastaveni()))
             {
-                Prostredi.Hlasky(() => { okno.Show(); Application.DoEvents(); });
                 Assert.True(Prostredi.Pole<CheckBox>(okno, "chbxNastavitJakoSluzbu").Enabled);
                 Prostredi.Pole<CheckBox>(okno, "chbxNastavitJakoSluzbu").Checked = sluzba;
-                return Prostredi.Hlasky(() => Prostredi.Volej(okno, "btnOk_Click", okno, EventArgs.Empty));
+                return Prostredi.Klik(okno, "btnOk");
             }
         }
 
@@ -70,23 +62,23 @@ namespace QuaviVel.Tests
             File.WriteAllText(Path.Combine(registrace, "MediDat.service"), Path.Combine(Prostredi.Bin, "QuaviVelSluzba.exe") + "\n");
             int pocetStartu = StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna"));
 
-            Assert.Contains("Služba QuaviVel byla spuštěna. Soubory se nyní přenášejí službou.", OkBezSluzby(true));
+            Assert.Contains("Služba QuaviVel byla spuštěna. Soubory se nyní přenášejí službou.", OkSeSluzbou(true));
             Assert.True(new ObsluhaSluzby().KontrolaSluzby());
-            Cekej(() => StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna")) > pocetStartu, 30);
+            Prostredi.Cekej(() => StavovyLog().Split('\n').Count(r => r.Contains("byla spuštěna")) > pocetStartu, 30);
 
             using (var okno = new HlavniOkno())
             {
                 var odeslat = Prostredi.Pole<Button>(okno, "btnOdeslat");
                 Assert.Contains("Aplikace je již spuštěna jako služba.\nSoubory přenáší služba.",
-                    Prostredi.Hlasky(() => Prostredi.Volej(okno, "btnOdeslat_Click", okno, EventArgs.Empty)).Select(t => t.Replace(Environment.NewLine, "\n")));
-                for (int i = 0; i < 200 && !odeslat.Enabled; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    Prostredi.Klik(okno, "btnOdeslat").Select(t => t.Replace(Environment.NewLine, "\n")));
+                Prostredi.Cekej(() => odeslat.Enabled, 10);
                 Directory.CreateDirectory(koren + "/Upload/NIKDO");
                 File.WriteAllText(koren + "/Upload/NIKDO/x.txt", "x");
                 Prostredi.Volej(okno, "tmrAutomatickyOdeslat_Tick", null, null);
                 Assert.DoesNotContain("x.txt", Prostredi.Log(koren));
             }
 
-            Assert.Contains("Služba QuaviVel byla zastavena.", OkBezSluzby(false));
+            Assert.Contains("Služba QuaviVel byla zastavena.", OkSeSluzbou(false));
             Assert.False(new ObsluhaSluzby().KontrolaSluzby());
             Assert.EndsWith("Služba MediDat byla zastavena.", StavovyLog().TrimEnd());
         }
@@ -108,8 +100,8 @@ namespace QuaviVel.Tests
             Process.Start(info).WaitForExit();
             try
             {
-                Cekej(() => File.Exists(koren + "/Download/" + b + "/pro-sluzbu.txt"), 40);
-                Cekej(() => Prostredi.Sql("SELECT count(*) FROM prenos WHERE id_prijemce = :'p0';", b) == "1", 10);
+                Prostredi.Cekej(() => File.Exists(koren + "/Download/" + b + "/pro-sluzbu.txt"), 40);
+                Prostredi.Cekej(() => Prostredi.Sql("SELECT count(*) FROM prenos WHERE id_prijemce = :'p0';", b) == "1", 10);
                 Assert.Contains("Služba MediDat úspěšně načetla nastavení aplikace.", StavovyLog());
                 Assert.False(File.Exists(koren + "/Archiv/stary.txt"));
             }
@@ -117,7 +109,7 @@ namespace QuaviVel.Tests
             {
                 Process.Start("kill", "-TERM " + File.ReadAllText(zamek).Trim()).WaitForExit();
             }
-            Cekej(() => StavovyLog().TrimEnd().EndsWith("Služba MediDat byla zastavena."), 10);
+            Prostredi.Cekej(() => StavovyLog().TrimEnd().EndsWith("Služba MediDat byla zastavena."), 10);
         }
     }
 }

@@ -1,6 +1,4 @@
-using System.Diagnostics;
 using System.IO;
-using System.Threading;
 using Xunit;
 
 namespace QuaviVel.Tests
@@ -14,7 +12,7 @@ namespace QuaviVel.Tests
             string slozka = Prostredi.NovaSlozka(), znacka = Path.Combine(slozka, "spusteno.txt");
             string zdroj = Path.Combine(slozka, "Novy.cs"), novy = Path.Combine(slozka, "Novy.exe");
             File.WriteAllText(zdroj, "[assembly: System.Reflection.AssemblyVersion(\"9.9.9.9\")] class N { static void Main() { System.IO.File.WriteAllText(@\"" + znacka + "\", \"ok\"); } }");
-            Process.Start(new ProcessStartInfo("mcs", "-out:" + novy + " " + zdroj) { UseShellExecute = false }).WaitForExit();
+            Prostredi.Prikaz("mcs", "-out:" + novy + " " + zdroj, slozka);
             string verze = Path.Combine(Prostredi.Koren, "004_QuaviVelServer", "verze.xml"), puvodni = File.ReadAllText(verze);
             string vBin = Path.Combine(Prostredi.Bin, "Novy.exe");
             try
@@ -23,9 +21,8 @@ namespace QuaviVel.Tests
                 using (Prostredi.NastaveniVBin(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka())))
                 {
                     Assert.Equal(1, Prostredi.Spust("QuaviVelKlient.exe", ""));
-                    for (int i = 0; i < 120 && !File.Exists(znacka); i++) Thread.Sleep(250);
+                    Prostredi.Cekej(() => File.Exists(znacka), 30);
                 }
-                Assert.True(File.Exists(znacka));
                 Assert.Equal(File.ReadAllBytes(novy), File.ReadAllBytes(vBin));
             }
             finally
