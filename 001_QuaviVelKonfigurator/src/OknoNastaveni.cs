@@ -612,6 +612,7 @@ namespace QuaviVel.Konfigurator {
             Nastaveni.NastaveniAplikace.NastavitProxy = chbxNastavitProxy.Checked;
             Nastaveni.NastaveniAplikace.OdeslaniPouzitArchovat = chbxOdeslaniArchivovat.Checked;
             Nastaveni.NastaveniAplikace.OdeslaniIndexovatArchiv = chbxOdeslaniIndexovatArchiv.Checked;
+            Nastaveni.NastaveniAplikace.PrijemPouzitPrioritu = chbxPrijemPouzitPriponu.Checked;
             Nastaveni.NastaveniAplikace.PrijemIndexovat = chbxPrijemIndexovat.Checked;
             Nastaveni.NastaveniAplikace.PrijemUkladatSouboryDlePripony = chbxPrijemUkladaniSouboruDlePripony.Checked;
             Nastaveni.NastaveniAplikace.PrijemNevytvaretPodslozku = chbxPrijemNevytvaretPodslozku.Checked;

@@ -34,7 +34,7 @@ namespace QuaviVel.Tests
         public void PouzitAOk_HodnotySeUlozi()
         {
             string id = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
-            string soubor = Prostredi.NastaveniZakaznika(id, koren, "PrijemPripony", "PDF;TXT;", "PrijemPouzitPrioritu", "true");
+            string soubor = Prostredi.NastaveniZakaznika(id, koren, "PrijemPripony", "PDF;TXT;");
             Nastaveni.NacistNastaveni(soubor);
             using (var okno = Otevri())
             {
@@ -45,8 +45,10 @@ namespace QuaviVel.Tests
                 Prvek<CheckBox>(okno, "chbxPrijemIndexovat").Checked = false;
                 Assert.Empty(Prostredi.Klik(okno, "btnPouzit"));
                 Prvek<TextBox>(okno, "txtProxyServer").Text = "proxy.local";
+                Prvek<CheckBox>(okno, "chbxPrijemPouzitPriponu").Checked = true;
                 Assert.Empty(Prostredi.Klik(okno, "btnOk"));
             }
+            Assert.Contains("<PrijemPouzitPrioritu>true</PrijemPouzitPrioritu>", File.ReadAllText(soubor));
             Nastaveni.NacistNastaveni(soubor);
             var n = Nastaveni.NastaveniAplikace;
             Assert.Equal(91000, n.IntervalOdchozi);
@@ -55,6 +57,10 @@ namespace QuaviVel.Tests
             Assert.False(n.PrijemIndexovat);
             Assert.Equal("proxy.local", n.ProxyServer);
             Assert.Equal("PDF;TXT;", n.PrijemPripony);
+            using (var okno = Otevri())
+            {
+                Assert.True(Prvek<CheckBox>(okno, "chbxPrijemPouzitPriponu").Checked);
+            }
         }
 
         [Fact]
