@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace QuaviVel.Tests
@@ -7,28 +8,28 @@ namespace QuaviVel.Tests
     public class UpdaterTests
     {
         [Fact]
-        public void JinaVerzeNaServeru_UpdaterStahneASpustiNovySoubor()
+        public void JinaVerzeKlientaNaServeru_UpdaterNahradiKlientaASpustiHo()
         {
             string slozka = Prostredi.NovaSlozka(), znacka = Path.Combine(slozka, "spusteno.txt");
-            string zdroj = Path.Combine(slozka, "Novy.cs"), novy = Path.Combine(slozka, "Novy.exe");
+            string zdroj = Path.Combine(slozka, "Novy.cs"), novy = Path.Combine(slozka, "QuaviVelKlient.exe");
             File.WriteAllText(zdroj, "[assembly: System.Reflection.AssemblyVersion(\"9.9.9.9\")] class N { static void Main() { System.IO.File.WriteAllText(@\"" + znacka + "\", \"ok\"); } }");
             Prostredi.Prikaz("mcs", "-out:" + novy + " " + zdroj, slozka);
+            // A copy of bin/, so that the other tests keep the real client.
+            string kopie = Prostredi.NovaSlozka();
+            foreach (var soubor in Directory.GetFiles(Prostredi.Bin).Where(s => s.EndsWith(".exe") || s.EndsWith(".dll") || s.EndsWith(".config")))
+                File.Copy(soubor, Path.Combine(kopie, Path.GetFileName(soubor)));
+            File.Copy(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()), Path.Combine(kopie, "settings.xml"));
             string verze = Path.Combine(Prostredi.Koren, "004_QuaviVelServer", "verze.xml"), puvodni = File.ReadAllText(verze);
-            string vBin = Path.Combine(Prostredi.Bin, "Novy.exe");
             try
             {
                 File.WriteAllText(verze, puvodni.Replace("../bin/QuaviVelKlient.exe", novy));
-                using (Prostredi.NastaveniVBin(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka())))
-                {
-                    Assert.Equal(1, Prostredi.Spust("QuaviVelKlient.exe", ""));
-                    Prostredi.Cekej(() => File.Exists(znacka), 30);
-                }
-                Assert.Equal(File.ReadAllBytes(novy), File.ReadAllBytes(vBin));
+                Assert.Equal(1, Prostredi.Spust(Path.Combine(kopie, "QuaviVelKlient.exe"), ""));
+                Prostredi.Cekej(() => File.Exists(znacka), 30);
+                Assert.Equal(File.ReadAllBytes(novy), File.ReadAllBytes(Path.Combine(kopie, "QuaviVelKlient.exe")));
             }
             finally
             {
                 File.WriteAllText(verze, puvodni);
-                File.Delete(vBin);
             }
         }
     }
