@@ -15,7 +15,7 @@ namespace QuaviVel.Tests
             File.WriteAllText(zdroj, "[assembly: System.Reflection.AssemblyVersion(\"9.9.9.9\")] class N { static void Main() { System.IO.File.WriteAllText(@\"" + znacka + "\", \"ok\"); } }");
             Prostredi.Prikaz("mcs", "-out:" + novy + " " + zdroj, slozka);
             // A copy of bin/, so that the other tests keep the real client.
-            string kopie = Prostredi.NovaSlozka();
+            string kopie = Prostredi.NovaSlozka(), klient = Path.Combine(kopie, "QuaviVelKlient.exe");
             foreach (var soubor in Directory.GetFiles(Prostredi.Bin).Where(s => s.EndsWith(".exe") || s.EndsWith(".dll") || s.EndsWith(".config")))
                 File.Copy(soubor, Path.Combine(kopie, Path.GetFileName(soubor)));
             File.Copy(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()), Path.Combine(kopie, "settings.xml"));
@@ -23,9 +23,9 @@ namespace QuaviVel.Tests
             try
             {
                 File.WriteAllText(verze, puvodni.Replace("../bin/QuaviVelKlient.exe", novy));
-                Assert.Equal(1, Prostredi.Spust(Path.Combine(kopie, "QuaviVelKlient.exe"), ""));
+                Assert.Equal(1, Prostredi.Spust(klient, ""));
                 Prostredi.Cekej(() => File.Exists(znacka), 30);
-                Assert.Equal(File.ReadAllBytes(novy), File.ReadAllBytes(Path.Combine(kopie, "QuaviVelKlient.exe")));
+                Assert.Equal(File.ReadAllBytes(novy), File.ReadAllBytes(klient));
             }
             finally
             {
