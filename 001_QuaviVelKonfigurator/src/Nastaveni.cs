@@ -712,9 +712,11 @@ namespace QuaviVel.Konfigurator
             {
                 try
                 {
-                    StreamWriter sRW = new StreamWriter(souborSNastavenim);
-                    serializer.Serialize(sRW, n);
-                    sRW.Close();
+                    using (StreamWriter sRW = new StreamWriter(souborSNastavenim))
+                    {
+                        serializer.Serialize(sRW, n);
+                        sRW.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -835,11 +837,14 @@ namespace QuaviVel.Konfigurator
             try
             {
                 // The writer truncates the file at once, so a failed serialization can leave
-                // settings.xml partial or empty; serializer errors are not caught here.
-                StreamWriter sRW = new StreamWriter(souborSNastavenim);
-                XmlSerializer serializer = new XmlSerializer(typeof(Nastaveni));
-                serializer.Serialize(sRW, nastaveni);
-                sRW.Close();
+                // settings.xml partial or empty; serializer errors are not caught here, but the
+                // writer is closed either way.
+                using (StreamWriter sRW = new StreamWriter(souborSNastavenim))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(Nastaveni));
+                    serializer.Serialize(sRW, nastaveni);
+                    sRW.Close();
+                }
             }
             catch (IOException ex)
             {

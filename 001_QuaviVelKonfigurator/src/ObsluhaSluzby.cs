@@ -13,7 +13,7 @@ namespace QuaviVel.Konfigurator
     public class ObsluhaSluzby
     {
         /// <summary>
-        /// Název služby MediDat.
+        /// Název služby MediDat, nebo alternativní název, pod kterým ji našla KontrolaSluzby.
         /// </summary>
         public static string Nazev = "MediDat";
 
@@ -31,6 +31,7 @@ namespace QuaviVel.Konfigurator
 
                 if (sluzba != null)
                 {
+                    Nazev = sluzba.ServiceName;
                     // An installed but stopped service still leaves Service true; only a missing
                     // service or an exception sets it to false.
                     NastaveniAplikace.Service = true;
@@ -60,14 +61,14 @@ namespace QuaviVel.Konfigurator
         /// <returns>True/False.Bool</returns>
         public bool SpustitSluzbu()
         {
-            ServiceController servis = new ServiceController(Resources.ServiceNameMediDat);
+            ServiceController servis = new ServiceController(Nazev);
             // 10000 ms gives a 10 second wait for the Running state.
             int limit = 10000;
             TimeSpan timeout = TimeSpan.FromMilliseconds(limit);
 
             try
             {
-                // Only the MediDat name is started. Any failure, including an already running
+                // The name found by KontrolaSluzby is started. Any failure, including an already running
                 // service or a timeout in WaitForStatus, returns false.
                 servis.Start();
                 servis.WaitForStatus(ServiceControllerStatus.Running, timeout);
@@ -76,6 +77,10 @@ namespace QuaviVel.Konfigurator
             }
             catch
             {
+            }
+            finally
+            {
+                servis.Dispose();
             }
 
             return false;
@@ -87,7 +92,7 @@ namespace QuaviVel.Konfigurator
         /// <returns>True/False.Bool</returns>
         public bool ZastavitSluzbu()
         {
-            ServiceController servis = new ServiceController(Resources.ServiceNameMediDat);
+            ServiceController servis = new ServiceController(Nazev);
             int limit = 10000;
             TimeSpan timeout = TimeSpan.FromMilliseconds(limit);
 
@@ -102,6 +107,10 @@ namespace QuaviVel.Konfigurator
             }
             catch
             {
+            }
+            finally
+            {
+                servis.Dispose();
             }
 
             return false;

@@ -68,7 +68,7 @@ namespace QuaviVel.Konfigurator {
             case 1:
                 Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture("sk-SK");
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("sk-SK");
-                NazevAplikace = "MediDat klient" +
+                NazevAplikace = "MediDat klient " +
                                  Application.ProductVersion.Substring(0, Application.ProductVersion.Length - 2).ToString() +
                                  " - Nastavenia aplikácie";
                 break;
@@ -189,8 +189,8 @@ namespace QuaviVel.Konfigurator {
         private void btnOk_Click(object sender, EventArgs e) {
             if (zkontrolovatSlozky()) {
                 try {
-                    // FormatException is caught inside NacteniPrvkuZFormulare. After a bad number,
-                    // the saves below still run with the fields assigned before the failing parse.
+                    // After a bad number NacteniPrvkuZFormulare throws, so nothing is saved and the
+                    // window stays open.
                     NacteniPrvkuZFormulare();
                     UlozeniServerovehoNastaveni();
                     Nastaveni.NastaveniAplikace.UlozitNastaveni();
@@ -263,7 +263,7 @@ namespace QuaviVel.Konfigurator {
         /// </summary>
         private void btnPrijemUpravit_Click(object sender, EventArgs e) {
             if (txtPrijemPripony.Text.Length > 0 && kontrolaPripon(txtPrijemPripony.Text, lvwPrijemPripony)) {
-                if (lvwPrijemPripony.Items.Count > 0) {
+                if (lvwPrijemPripony.FocusedItem != null) {
                     lvwPrijemPripony.FocusedItem.Text = txtPrijemPripony.Text.ToUpper();
                     txtPrijemPripony.Clear();
                 }
@@ -553,8 +553,9 @@ namespace QuaviVel.Konfigurator {
 
         /// <summary>
         /// Copies the controls into the in-memory settings without saving them, then starts or
-        /// stops the service. A FormatException leaves the fields before the failing parse assigned
-        /// and skips the rest, including the proxy rewrite and the service switch.
+        /// stops the service. A FormatException leaves the fields before the failing parse assigned,
+        /// skips the rest, including the proxy rewrite and the service switch, and reaches the
+        /// caller with the message for the user, so nothing is saved.
         /// </summary>
         private void NacteniPrvkuZFormulare() {
           try{
@@ -653,8 +654,7 @@ namespace QuaviVel.Konfigurator {
           }
           catch (FormatException)
           {
-              MessageBox.Show("Je možné vkládat pouze celočíselné hodnoty");
-              txb_ArchiveDeleteDays.Text = "";
+              throw new FormatException("Je možné vkládat pouze celočíselné hodnoty");
           }
         }
 
@@ -846,8 +846,9 @@ namespace QuaviVel.Konfigurator {
         /// Cancelling the dialog returns the original path unchanged.
         /// </summary>
         private string vyberSlozky(string puvodniCesta) {
-            var cesta = new FolderBrowserDialog();
-            return cesta.ShowDialog() == DialogResult.OK ? cesta.SelectedPath : puvodniCesta;
+            using (var cesta = new FolderBrowserDialog()) {
+                return cesta.ShowDialog() == DialogResult.OK ? cesta.SelectedPath : puvodniCesta;
+            }
         }
 
         private void vycistitString() {

@@ -91,8 +91,7 @@ namespace QuaviVel.Konfigurator
         {
             X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             store.Open(OpenFlags.ReadOnly);
-            // When no certificate matches, MyCert keeps its previous value, which may be null, and
-            // that value is what gets exported.
+            // When no certificate matches, nothing is exported and the caller is told.
             foreach (X509Certificate2 cert in store.Certificates)
             {
                 if (cert.SerialNumber == selCert)
@@ -101,6 +100,7 @@ namespace QuaviVel.Konfigurator
                     break;
                 }
             }
+            if (MyCert == null || MyCert.SerialNumber != selCert) { throw new ArgumentException("Nesprávný certifikát", "selCert"); }
 
             SaveFileDialog frm = new SaveFileDialog();
             frm.Filter = "Certificate files (*.cer)|*.cer";

@@ -18,7 +18,7 @@ namespace System.ServiceProcess
         Running = 4,
     }
 
-    internal class ServiceController
+    internal class ServiceController : IDisposable
     {
         public ServiceController(string name)
         {
@@ -74,6 +74,11 @@ namespace System.ServiceProcess
         {
             if (Status != ServiceControllerStatus.Running) throw new InvalidOperationException("Služba " + ServiceName + " neběží.");
             Process.Start(new ProcessStartInfo("kill", "-TERM " + File.ReadAllText(Zamek).Trim()) { UseShellExecute = false }).WaitForExit();
+        }
+
+        /// <summary>The stand-in holds no handle; there is nothing to release.</summary>
+        public void Dispose()
+        {
         }
 
         public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)

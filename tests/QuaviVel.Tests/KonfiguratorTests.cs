@@ -78,6 +78,10 @@ namespace QuaviVel.Tests
                 Prvek<TextBox>(okno, "txtOdeslaniSlozkaProOdeslani").Text = koren + "/Upload";
                 Prvek<TextBox>(okno, "txtPrijemSlozkaPrijem").Text = koren + "/neni";
                 Assert.Equal(new[] { "Složka pro příjem neexistuje." }, Prostredi.Klik(okno, "btnPouzit"));
+                Prvek<TextBox>(okno, "txtPrijemSlozkaPrijem").Text = koren + "/Download";
+                Prvek<TextBox>(okno, "txtProxyServerPort").Text = "";
+                Assert.Equal(new[] { "Je možné vkládat pouze celočíselné hodnoty" }, Prostredi.Klik(okno, "btnOk"));
+                Assert.True(okno.Visible);
             }
             Assert.Equal(pred, File.ReadAllText(soubor));
         }
@@ -96,6 +100,9 @@ namespace QuaviVel.Tests
                 Prostredi.Klik(okno, "btnPrijemPridat");
                 text.Text = "PDF";
                 Assert.Equal(new[] { "Tato přípona je již zadána." }, Prostredi.Klik(okno, "btnPrijemPridat"));
+                text.Text = "txt";
+                Prostredi.Klik(okno, "btnPrijemUpravit");
+                Assert.Equal("PDF", seznam.Items.Cast<ListViewItem>().Single().Text);
                 seznam.Items[0].Focused = true;
                 text.Text = "xml";
                 Prostredi.Klik(okno, "btnPrijemUpravit");
@@ -156,6 +163,8 @@ namespace QuaviVel.Tests
             byte[] sifra = Secure.EncryptData(data, new Nastaveni.RecipientCertificate("X", cert.SerialNumber, cert.GetCertHashString(), true));
             Assert.NotEqual(data, sifra);
             Assert.Equal(data, Secure.DecryptData(sifra, new Nastaveni.MyCertificate("X", cert.SerialNumber, cert.GetCertHashString())));
+            Secure.MyCert = cert;
+            Assert.Throws<ArgumentException>(() => Secure.ExportPublicKey("00"));
         }
 
         [Theory]

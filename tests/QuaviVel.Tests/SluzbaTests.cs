@@ -84,6 +84,19 @@ namespace QuaviVel.Tests
         }
 
         [Fact]
+        public void AlternativniNazev_SpustitAZastavitZOkna()
+        {
+            string soubor = Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka());
+            nastaveniVBin = Prostredi.NastaveniVBin(soubor);
+            Nastaveni.NacistNastaveni(soubor);
+            File.WriteAllText(Path.Combine(registrace, "QuaviVel.service"), Path.Combine(Prostredi.Bin, "QuaviVelSluzba.exe") + "\n");
+
+            Assert.Contains("Služba QuaviVel byla spuštěna. Soubory se nyní přenášejí službou.", OkSeSluzbou(true));
+            Assert.Contains("Služba QuaviVel byla zastavena.", OkSeSluzbou(false));
+            Assert.False(new ObsluhaSluzby().KontrolaSluzby());
+        }
+
+        [Fact]
         public void PruchodCasovace_StahneOdesleAMazeArchiv()
         {
             string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
