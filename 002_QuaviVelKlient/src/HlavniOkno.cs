@@ -209,7 +209,7 @@ namespace QuaviVel.Klient
         {
             // Cleared per run, so the completion handler reflects only errors from this run.
             chybaPriOdeslani = null;
-            progressBar1.Value = 0;
+            progressBar1.Invoke((MethodInvoker)(() => progressBar1.Value = 0));
             while (true)
             {
                 try
@@ -235,10 +235,10 @@ namespace QuaviVel.Klient
                 }
                 catch (Exception ex)
                 {
-                    // Only the last exception is kept. The loop goes on to the next pass unless a
-                    // cancel is pending, so one failed file does not end the run.
+                    // The proxy handles a failed file itself, so an exception here would come
+                    // again on every pass: it is kept and ends the run.
                     chybaPriOdeslani = ex;
-                    if (bgwOdeslani.CancellationPending) break;
+                    break;
                 }
             }
         }
@@ -287,12 +287,12 @@ namespace QuaviVel.Klient
 
         /// <summary>
         /// Download counterpart of bgwOdeslani_DoWork, with the same stop and cancel rules: one
-        /// file per pass, cancel checked between files, only the last error kept.
+        /// file per pass, cancel checked between files, an error ends the run.
         /// </summary>
         private void bgwPrijem_DoWork(object sender, DoWorkEventArgs e)
         {
             chybaPriPrijmu = null;
-            progressBar1.Value = 0;
+            progressBar1.Invoke((MethodInvoker)(() => progressBar1.Value = 0));
             while (true)
             {
                 try
@@ -319,7 +319,7 @@ namespace QuaviVel.Klient
                 catch (Exception ex)
                 {
                     chybaPriPrijmu = ex;
-                    if (bgwPrijem.CancellationPending) break;
+                    break;
                 }
             }
         }
@@ -342,7 +342,7 @@ namespace QuaviVel.Klient
             }
             else
             {
-                this.ShowBubble(proxy.StatistikaPrenosu, TypBubliny.Odeslani);
+                this.ShowBubble(proxy.StatistikaPrenosu, TypBubliny.Prijeti);
             }
             this.ShowBubble(proxy.StatistikaPrenosu, TypBubliny.Prijeti);
             lblNazevPrijatehoSouboru.Text = "";
@@ -400,8 +400,10 @@ namespace QuaviVel.Klient
         /// </summary>
         private void btnNastaveni_Click(object sender, EventArgs e)
         {
-            OknoNastaveni oknoNastaveni = new OknoNastaveni();
-            oknoNastaveni.ShowDialog();
+            using (OknoNastaveni oknoNastaveni = new OknoNastaveni())
+            {
+                oknoNastaveni.ShowDialog();
+            }
             Nastaveni.NacistNastaveni();
             Init();
         }
@@ -413,11 +415,13 @@ namespace QuaviVel.Klient
         private void btnOdeslat_Click(object sender, EventArgs e)
         {
             ObsluhaSluzby sluzba = new ObsluhaSluzby();
-            // While the client runs as a service, the window warns and closes itself.
+            // While the client runs as a service, the window warns and closes itself without
+            // starting a transfer.
             if (sluzba.KontrolaSluzby())
             {
                 MessageBox.Show(string.Format(Resources.msgboxAplikaceJeJizSpustenaJakoSluzba, Environment.NewLine), Resources.msgboxAplikaceJeJizSpustenaJakoSluzbaCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Close();
+                return;
             }
 
             // If the connection check fails, nothing is started; the globe icon and the connection
@@ -474,6 +478,7 @@ namespace QuaviVel.Klient
             {
                 MessageBox.Show(string.Format(Resources.msgboxAplikaceJeJizSpustenaJakoSluzba, Environment.NewLine), Resources.msgboxAplikaceJeJizSpustenaJakoSluzbaCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.Close();
+                return;
             }
 
             if (this.zobrazitPripojeni())
@@ -791,7 +796,7 @@ namespace QuaviVel.Klient
             }
                 if (Nastaveni.NastaveniAplikace.IntervalPrichozi > 0)
             {
-                if (casovacBezi == false) { tmrAutomatickyPrijmout.Start(); casovacBezi = true; }
+                if (tmrAutomatickyPrijmout.Enabled == false) { tmrAutomatickyPrijmout.Start(); casovacBezi = true; }
                 tmrAutomatickyPrijmout.Interval = Nastaveni.NastaveniAplikace.IntervalPrichozi;
             }
             else
@@ -910,8 +915,10 @@ namespace QuaviVel.Klient
 
         private void tsmiNastaveni_Click(object sender, EventArgs e)
         {
-            OknoNastaveni oknoNastaveni = new OknoNastaveni();
-            oknoNastaveni.ShowDialog();
+            using (OknoNastaveni oknoNastaveni = new OknoNastaveni())
+            {
+                oknoNastaveni.ShowDialog();
+            }
             Nastaveni.NastaveniAplikace.ObnovitNastaveni();
             Init();
         }
@@ -1016,6 +1023,7 @@ namespace QuaviVel.Klient
                 pbGlobeNepripojeno.Visible = false;
                 pbGlobePripojeno.Visible = true;
                 pbGlobePripojeno.Enabled = true;
+                pbPocitac.Visible = true;
                 progressBar1.Visible = true;
                 Refresh();
                 Log.ZalogujPripojeni(true);

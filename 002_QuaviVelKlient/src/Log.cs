@@ -15,7 +15,7 @@ namespace QuaviVel.Klient
     {
         private static string appName = "MediDat";
         private static bool NelzeZapisovatZalogovano = false;
-        private static ReaderWriterLockSlim rwlChyby = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
+        private static ReaderWriterLockSlim rwlChyby = new ReaderWriterLockSlim(LockRecursionPolicy.SupportsRecursion);
         private static ReaderWriterLockSlim rwlPripojeni = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
         private static ReaderWriterLockSlim rwlProvoz = new ReaderWriterLockSlim(LockRecursionPolicy.NoRecursion);
 
@@ -78,6 +78,7 @@ namespace QuaviVel.Klient
             // characters parse as an integer count as logs, e.g. "20240307_Control.log".
             return (System.IO.Path.GetDirectoryName(cestaSouboru) == NastaveniAplikace.LogSlozkaLogu
                 && System.IO.Path.GetExtension(cestaSouboru).ToLower() == ".log"
+                && System.IO.Path.GetFileNameWithoutExtension(cestaSouboru).Length >= 8
                 && int.TryParse(System.IO.Path.GetFileNameWithoutExtension(cestaSouboru).Substring(0, 8), out tmpDatum));
         }
 
@@ -247,8 +248,8 @@ namespace QuaviVel.Klient
             catch (Exception ex)
             {
 
-                // UlozChybu here would re-enter rwlChyby, already held by this thread, and
-                // NoRecursion makes that throw.
+                // UlozChybu re-enters rwlChyby, already held by this thread, which is why that lock
+                // allows recursion.
                 Log.UlozChybu(ex);
             }
             finally

@@ -89,9 +89,10 @@ namespace QuaviVel.Klient {
                     }
                 }
                 catch (Exception ex) {
-                    // Command-line errors go to the console and then startup continues into the
-                    // window.
+                    // Command-line errors go to the console. A failed send or receive run ends
+                    // with exit code 1; otherwise startup continues into the window.
                     Console.WriteLine(ex.Message);
+                    if (poslat | stahnout) Environment.Exit(1);
                 }
             }
 

@@ -293,7 +293,7 @@ namespace QuaviVel.Klient
                 if (keStazeniPoJednom != null)
                 {
                     statistikaPrenosu.StahovanoCelkem = keStazeniPoJednom.Length;
-                    celkovastatistikaPrenosu.StahovanoCelkem += keStazeniPoJednom.Length;
+                    celkovastatistikaPrenosu.StahovanoCelkem += keStazeniPoJednomIndex == 0 ? keStazeniPoJednom.Length : 0;
 
                     PocetSouboru = keStazeniPoJednomIndex;
 
@@ -475,7 +475,7 @@ namespace QuaviVel.Klient
                                 break;
                             }
 
-                            archFilePath = $"{Path.GetDirectoryName(archFilePath)}\\{Path.GetFileNameWithoutExtension(archFilePath)}_{i:00}{Path.GetExtension(archFilePath)}";
+                            archFilePath = $"{Path.GetDirectoryName(archFilePath)}\\{Path.GetFileNameWithoutExtension(fullPath)}_{i:00}{Path.GetExtension(archFilePath)}";
                         }
 
                         if (i >= 100)
@@ -510,7 +510,7 @@ namespace QuaviVel.Klient
                         File.WriteAllBytes(directoryPath + "\\" + LISName + "\\" + LISLabName + "\\" + Path.GetFileName(fullPath), fileData);
 
                     }
-                    else if(createLISLabSubDir)
+                    else if(createLISSubDir)
                     {
                         OverCestu(archiveDirectory, directoryPath + "\\" + LISName + "\\" + Path.GetFileName(fullPath));
                         if (!Directory.Exists(directoryPath + "\\" + LISName ))
@@ -585,6 +585,10 @@ namespace QuaviVel.Klient
                 if (archivovat)
                 {
                     ArchiveFile(plnaCestaSouboru, slozkaArchivu, cilovyUzivatel, true, indexovatSoubory, pouzitPodslozky, false, false, "", "", false, "", false, "", soubor.Data);
+                }
+                else
+                {
+                    DeleteFile(plnaCestaSouboru);
                 }
             }
             catch (Exception ex)
@@ -706,7 +710,7 @@ namespace QuaviVel.Klient
             uint sPocitanehoCrc = Crc32.Spocitej(soubor.Data);
             if (soubor.Crc != sPocitanehoCrc) throw new Exception(String.Format(Resources.chybaNesouhlasiCrc, soubor.Jmeno));
 
-            cilovaCesta = adresarKam + "\\" + (vytvaretPodslozku ? prenos.IdOdesilatel + "\\" : "") + (vytvaretSlozkuKoncovky ? Path.GetExtension(soubor.Jmeno).Remove(0, 1).ToUpper() + "\\" : "") + prenos.Soubor.Jmeno;
+            cilovaCesta = adresarKam + "\\" + (vytvaretPodslozku ? prenos.IdOdesilatel + "\\" : "") + (vytvaretSlozkuKoncovky ? Path.GetExtension(soubor.Jmeno).TrimStart('.').ToUpper() + "\\" : "") + prenos.Soubor.Jmeno;
             OverCestu(adresarKam, cilovaCesta);
 
             string directoryPath = Path.GetDirectoryName(cilovaCesta);
@@ -718,7 +722,7 @@ namespace QuaviVel.Klient
             }
 
 
-            string suffix = soubor.Jmeno.Split('.')[1];
+            string suffix = Path.GetExtension(soubor.Jmeno).TrimStart('.');
             string zpravaNazev = "";
             string labCis = "";
 

@@ -45,6 +45,8 @@ namespace QuaviVel.Tests
             Directory.CreateDirectory(ka + "/Upload/" + b);
             File.WriteAllText(ka + "/Upload/" + b + "/zprava.txt", "nova");
             File.WriteAllText(ka + "/Upload/" + b + "/vysledek.xml", "<zprava><hlavicka kod_prog=\"LISX\"/><is><a><jmeno>LAB1</jmeno></a></is></zprava>");
+            File.Copy(ka + "/Upload/" + b + "/vysledek.xml", ka + "/Upload/" + b + "/vysledek.v2.xml");
+            File.WriteAllText(ka + "/Upload/" + b + "/bezpripony", "x");
             Assert.Equal(0, Prostredi.Spust("QuaviVelKlient.exe", "-c " + na + " -s"));
             Directory.CreateDirectory(kb + "/Download/" + a);
             File.WriteAllText(kb + "/Download/" + a + "/zprava.txt", "stara");
@@ -54,7 +56,9 @@ namespace QuaviVel.Tests
             Assert.Equal("stara", File.ReadAllText(kb + "/Download/" + a + "/zprava.txt"));
             Assert.Equal("nova", File.ReadAllText(kb + "/Download/" + a + "/zprava(1).txt"));
             Assert.True(File.Exists(kb + "/Download/" + a + "/LISX/LAB1/vysledek.xml"));
-            Assert.Equal("true|true", Prostredi.Sql("SELECT string_agg(stazeno::text, '|') FROM prenos WHERE id_prijemce = :'p0';", b));
+            Assert.True(File.Exists(kb + "/Download/" + a + "/LISX/LAB1/vysledek.v2.xml"));
+            Assert.True(File.Exists(kb + "/Download/" + a + "/bezpripony"));
+            Assert.Equal("true|true|true|true", Prostredi.Sql("SELECT string_agg(stazeno::text, '|') FROM prenos WHERE id_prijemce = :'p0';", b));
         }
 
         [Fact]
@@ -119,6 +123,29 @@ namespace QuaviVel.Tests
             Assert.Equal(2, proxy.StatistikaPrenosu.PosilanoCelkem);
             Assert.Equal(1, proxy.StatistikaPrenosu.PoslanoPocetOperaci);
             Assert.Equal(1, proxy.StatistikaPrenosu.PoslanoPocetChyb);
+            Assert.False(File.Exists(koren + "/Upload/" + b + "/maly.txt"));
+            Assert.True(File.Exists(koren + "/Upload/" + b + "/velky.bin"));
+        }
+
+        [Fact]
+        public void StareLogy_KratkeJmenoAChybaMazani()
+        {
+            string koren = Prostredi.NovaSlozka(), logy = koren + "/Logs";
+            Nastaveni.NacistNastaveni(Prostredi.NastaveniZakaznika("X", koren, "LogMazatStareSoubory", "true", "LogMazatPoDnech", "1",
+                "LogVytvaretDebugLog", "true", "LogVytvaretLogPripojeni", "true"));
+            File.WriteAllText(logy + "/x.log", "");
+            File.WriteAllText(logy + "/20200101.log", "");
+            File.SetLastWriteTime(logy + "/20200101.log", new DateTime(2020, 1, 1));
+            Log.ZalogujPripojeni(true);
+            Assert.False(File.Exists(logy + "/20200101.log"));
+            Assert.False(File.Exists(Log.CestaKLoguChyb));
+
+            Directory.CreateDirectory(logy + "/20200102.log");
+            Directory.SetLastWriteTime(logy + "/20200102.log", new DateTime(2020, 1, 2));
+            Log.ZalogujPripojeni(false);
+            Assert.True(File.Exists(Log.CestaKLoguChyb));
+            Assert.True(System.Threading.Tasks.Task.Run(() => Log.ZalogujPripojeni(null)).Wait(5000));
+            Assert.Equal(3, File.ReadAllLines(Log.CestaKLoguPripojeni).Length);
         }
     }
 }

@@ -69,9 +69,12 @@ namespace QuaviVel.Tests
             using (var okno = new HlavniOkno())
             {
                 var odeslat = Prostredi.Pole<Button>(okno, "btnOdeslat");
-                Assert.Contains("Aplikace je již spuštěna jako služba.\nSoubory přenáší služba.",
-                    Prostredi.Klik(okno, "btnOdeslat").Select(t => t.Replace(Environment.NewLine, "\n")));
-                Prostredi.Cekej(() => odeslat.Enabled, 10);
+                foreach (var tlacitko in new[] { "btnOdeslat", "btnStahnout" })
+                {
+                    Assert.Contains("Aplikace je již spuštěna jako služba.\nSoubory přenáší služba.",
+                        Prostredi.Klik(okno, tlacitko).Select(t => t.Replace(Environment.NewLine, "\n")));
+                    Assert.True(odeslat.Enabled);
+                }
                 Directory.CreateDirectory(koren + "/Upload/NIKDO");
                 File.WriteAllText(koren + "/Upload/NIKDO/x.txt", "x");
                 Prostredi.Volej(okno, "tmrAutomatickyOdeslat_Tick", null, null);
