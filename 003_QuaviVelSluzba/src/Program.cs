@@ -20,22 +20,22 @@ namespace QuaviVel.Sluzba
             };
 
             // Values 0, 1 and 2 choose Czech, Slovak and English. Any other value leaves the
-            // system UI culture. Only the main thread's UI culture is set here.
+            // system UI culture. The default is set, so the timer's threads use it too.
             switch(Nastaveni.NastaveniAplikace.Jazyk)
             {
                 case 0:
                 {
-                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("cs-CZ");
+                    System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("cs-CZ");
                     break;
                 }
                 case 1:
                 {
-                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
+                    System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
                     break;
                 }
                 case 2:
                 {
-                    System.Threading.Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
+                    System.Globalization.CultureInfo.DefaultThreadCurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("en-US");
                     break;
                 }
             }

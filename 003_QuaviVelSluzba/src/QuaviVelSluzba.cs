@@ -150,6 +150,9 @@ namespace QuaviVel.Sluzba
         /// </summary>
         private void LoadSetting()
         {
+            // Settings once loaded are kept, so a settings file missing or locked on a later tick
+            // does not stop that tick's run.
+            if (IsLoading) return;
             // Create an XmlSerializer for the Nastaveni type.
             XmlSerializer ser = new XmlSerializer(typeof(QuaviVel.Konfigurator.Nastaveni));
             string path = String.Format("{0}\\settings.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
@@ -184,7 +187,7 @@ namespace QuaviVel.Sluzba
         private void HlavniProces(DateTime start)
         {
             // The timer is paused for the whole run so a slow transfer cannot overlap the next
-            // tick; finally restarts it even after an error.
+            // tick; finally restarts it even after an error, unless OnStop has released it.
             _serviceTimer.Stop();
 
             try
@@ -215,11 +218,11 @@ namespace QuaviVel.Sluzba
                 ProcesStahovani();
                 ProcesNahravani();
 
-                // If the run took at least IntervalPrichozi seconds, the next run starts at once
-                // without waiting for the timer. Each such repeat adds a level of recursion.
+                // If the run took at least IntervalPrichozi seconds, the timer restarted below fires
+                // the next run at once instead of after the interval.
                 if ((DateTime.Now - start).TotalSeconds >= nastaveni.IntervalPrichozi)
                 {
-                    HlavniProces(DateTime.Now);
+                    _serviceTimer.Interval = 1;
                 }
             }
             catch (Exception e)
@@ -228,7 +231,7 @@ namespace QuaviVel.Sluzba
             }
             finally
             {
-                _serviceTimer.Start();
+                if (_serviceTimer != null) _serviceTimer.Start();
             }
 
 

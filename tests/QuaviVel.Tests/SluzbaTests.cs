@@ -100,6 +100,18 @@ namespace QuaviVel.Tests
         }
 
         [Fact]
+        public void NulovyInterval_DalsiPruchodCasovacemBezRekurze()
+        {
+            string soubor = Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka(), "IntervalOdchoziStr", "2s", "IntervalPrichoziStr", "0");
+            File.Copy(soubor, Path.Combine(Path.GetDirectoryName(typeof(QuaviVel.Sluzba.QuaviVelSluzba).Assembly.Location), "settings.xml"), true);
+            var sluzba = new QuaviVel.Sluzba.QuaviVelSluzba();
+            var pruchod = System.Threading.Tasks.Task.Run(() => Prostredi.Volej(sluzba, "HlavniProces", DateTime.Now));
+            Assert.True(pruchod.Wait(30000));
+            Assert.Equal(1, Prostredi.Pole<System.Timers.Timer>(sluzba, "_serviceTimer").Interval);
+            Prostredi.Volej(sluzba, "OnStop");
+        }
+
+        [Fact]
         public void PruchodCasovace_StahneOdesleAMazeArchiv()
         {
             string a = Prostredi.Zakaznik(), b = Prostredi.Zakaznik(), koren = Prostredi.NovaSlozka();
