@@ -145,7 +145,9 @@ namespace QuaviVel.Server
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(SouborAktualizace[]));
-                SouborAktualizace[] verze = (SouborAktualizace[])ser.Deserialize(File.OpenText(WebConfigurationManager.AppSettings["PathToLastestVersionKlientFile"].ToString()));
+                SouborAktualizace[] verze;
+                using (StreamReader ctecka = File.OpenText(WebConfigurationManager.AppSettings["PathToLastestVersionKlientFile"].ToString()))
+                    verze = (SouborAktualizace[])ser.Deserialize(ctecka);
                 string sVerzeAktualni = AssemblyName.GetAssemblyName(verze[0].PlnyNazev).Version.ToString();
                 return sVerzeAktualni;
             }
@@ -166,7 +168,9 @@ namespace QuaviVel.Server
             try
             {
                 XmlSerializer ser = new XmlSerializer(typeof(SouborAktualizace[]));
-                SouborAktualizace[] verze = (SouborAktualizace[])ser.Deserialize(File.OpenText(WebConfigurationManager.AppSettings["PathToLastestVersionKlientFile"].ToString()));
+                SouborAktualizace[] verze;
+                using (StreamReader ctecka = File.OpenText(WebConfigurationManager.AppSettings["PathToLastestVersionKlientFile"].ToString()))
+                    verze = (SouborAktualizace[])ser.Deserialize(ctecka);
                 foreach (SouborAktualizace item in verze)
                 {
                     item.DataSouboru = File.ReadAllBytes(item.PlnyNazev);
@@ -194,8 +198,9 @@ namespace QuaviVel.Server
             {
                 instanceSQL.UlozChybu(ex.Message, idTransLog);
             }
-            catch (Exception exo) {
-                throw exo;
+            catch (Exception) {
+                // SQL.UlozChybu has already written this failure to the event log; the caller
+                // goes on with the original error.
             }
         }
 

@@ -74,6 +74,8 @@ namespace QuaviVel.Server
             }
             catch (Exception exc)
             {
+                // No instance reaches the caller, so the connection is closed here.
+                Dispose();
                 throw exc;
             }
         }
@@ -92,9 +94,11 @@ namespace QuaviVel.Server
         {
             // Writing under a source name that is not yet registered makes the event log try to
             // create that source, which needs administrative rights.
-            System.Diagnostics.EventLog MyLog = new System.Diagnostics.EventLog();
-            MyLog.Source = appName;
-            MyLog.WriteEntry(chybovaHlaska);
+            using (System.Diagnostics.EventLog MyLog = new System.Diagnostics.EventLog())
+            {
+                MyLog.Source = appName;
+                MyLog.WriteEntry(chybovaHlaska);
+            }
 
         }
 
@@ -278,15 +282,18 @@ namespace QuaviVel.Server
 
             try
             {
-                SqlDataReader reader = cmdVratNastaveni.ExecuteReader();
-                while (reader.Read())
+                using (SqlDataReader reader = cmdVratNastaveni.ExecuteReader())
                 {
-                    // Only the first row is used. A client with no settings row gets null, and any
-                    // column holding NULL is passed on as null.
-                    return new ServerNastaveni(DBNullToBoolean(reader["alertenabled"]),
-                                               DBNullToInt32(reader["AlertAfterHours"]),
-                                               DBNullToString(reader["MailZakaznika"]),
-                                               DBNullToBoolean(reader["Dorucenka"]));
+                    cmdVratNastaveni.Dispose();
+                    while (reader.Read())
+                    {
+                        // Only the first row is used. A client with no settings row gets null, and
+                        // any column holding NULL is passed on as null.
+                        return new ServerNastaveni(DBNullToBoolean(reader["alertenabled"]),
+                                                   DBNullToInt32(reader["AlertAfterHours"]),
+                                                   DBNullToString(reader["MailZakaznika"]),
+                                                   DBNullToBoolean(reader["Dorucenka"]));
+                    }
                 }
 
             }
@@ -525,6 +532,11 @@ namespace QuaviVel.Server
                 myReader.Close();
                 myReader.Dispose();
                 throw exc;
+            }
+            finally
+            {
+                // Closed on every path, so later commands on this connection can run.
+                myReader.Close();
             }
 
             return null;

@@ -38,6 +38,11 @@ namespace QuaviVel.Tests
             var chyba = Assert.Throws<SoapException>(() => Klient(id, "spatne").VratSeznamKeStazeni(""));
             Assert.Contains("Chyba při autentifikaci", chyba.Message);
             Assert.Equal(pred + 1, int.Parse(Prostredi.Sql("SELECT count(*) FROM logy WHERE id_zakaznik = :'p0';", id)));
+
+            const string spojeni = "SELECT count(*) FROM pg_stat_activity WHERE usename = 'quavivel' AND application_name <> 'psql';";
+            int otevrena = int.Parse(Prostredi.Sql(spojeni));
+            for (int i = 0; i < 5; i++) Assert.Throws<SoapException>(() => Klient(id, "spatne").VratSeznamKeStazeni(""));
+            Assert.True(int.Parse(Prostredi.Sql(spojeni)) <= otevrena + 1);
         }
 
         [Fact]
@@ -77,6 +82,7 @@ namespace QuaviVel.Tests
             Klient(a).PosliSoubor(b, Soubor("pro-b.txt", "b"));
             int idSouboru = Klient(b).VratSeznamKeStazeni("").Single().Soubor.Id;
             Assert.Throws<SoapException>(() => Klient(c).StahniSoubor(idSouboru));
+            Assert.Equal("1", Prostredi.Sql("SELECT count(*) FROM logy WHERE id_zakaznik = :'p0';", c));
         }
 
         [Fact]
