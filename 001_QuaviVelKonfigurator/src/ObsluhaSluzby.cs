@@ -68,8 +68,8 @@ namespace QuaviVel.Konfigurator
 
             try
             {
-                // The name found by KontrolaSluzby is started. Any failure, including an already running
-                // service or a timeout in WaitForStatus, returns false.
+                // The name found by KontrolaSluzby is started. Any failure, including an already
+                // running service or a timeout in WaitForStatus, returns false.
                 servis.Start();
                 servis.WaitForStatus(ServiceControllerStatus.Running, timeout);
 
