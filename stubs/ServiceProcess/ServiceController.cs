@@ -4,7 +4,7 @@
 //   exists and names its executable on its first line;
 // - it is Running while the process whose id mono-service wrote into <name>.lock beside it lives;
 // - Start() runs "mono-service -l:<name>.lock <exe>", Stop() sends that process SIGTERM (OnStop).
-// Only the members that 001's ObsluhaSluzby calls exist.
+// Only the members that the Konfigurator's ObsluhaSluzby calls exist.
 using System.Diagnostics;
 using System.IO;
 using System.Linq;

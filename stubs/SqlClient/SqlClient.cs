@@ -1,5 +1,5 @@
 // Stand-in for System.Data.SqlClient: no SQL Server can be had on these machines, so the calls that
-// 004's SQL.cs makes are handed on to PostgreSQL through Npgsql. Only the members SQL.cs calls exist.
+// the server's SQL.cs makes are handed on to PostgreSQL through Npgsql. Only the members SQL.cs calls exist.
 // A stored procedure call becomes "SELECT * FROM name(param => value, ...)".
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace QuaviVel.Tests
 {
-    /// <summary>The client (002): headless runs as a user starts them, and the rules of Proxy against the running site.</summary>
+    /// <summary>The client: headless runs as a user starts them, and the rules of Proxy against the running site.</summary>
     public class KlientTests
     {
         [Fact]

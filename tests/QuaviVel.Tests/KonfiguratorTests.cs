@@ -7,7 +7,7 @@ using Xunit;
 
 namespace QuaviVel.Tests
 {
-    /// <summary>The settings program (001): its window driven in code under Xvfb, against the running site.</summary>
+    /// <summary>The settings program: its window driven in code under Xvfb, against the running site.</summary>
     public class KonfiguratorTests
     {
         private static OknoNastaveni Otevri()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace QuaviVel.Tests
 {
-    /// <summary>SOAP calls to the running site (004), made through the client's own web-service client.</summary>
+    /// <summary>SOAP calls to the running site, made through the client's own web-service client.</summary>
     public class ServerTests
     {
         private static Server Klient(string id, string heslo = "heslo")

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace QuaviVel.Tests
 {
-    /// <summary>The service (003) under mono-service, and 001's ObsluhaSluzby over the service-manager stand-in.</summary>
+    /// <summary>The service under mono-service, and the Konfigurator's ObsluhaSluzby over the service-manager stand-in.</summary>
     public class SluzbaTests : IDisposable
     {
         private readonly string registrace = Prostredi.NovaSlozka();

@@ -19,7 +19,7 @@ namespace QuaviVel.Tests
             foreach (var soubor in Directory.GetFiles(Prostredi.Bin).Where(s => s.EndsWith(".exe") || s.EndsWith(".dll") || s.EndsWith(".config")))
                 File.Copy(soubor, Path.Combine(kopie, Path.GetFileName(soubor)));
             File.Copy(Prostredi.NastaveniZakaznika(Prostredi.Zakaznik(), Prostredi.NovaSlozka()), Path.Combine(kopie, "settings.xml"));
-            string verze = Path.Combine(Prostredi.Koren, "004_QuaviVelServer", "verze.xml"), puvodni = File.ReadAllText(verze);
+            string verze = Path.Combine(Prostredi.Koren, "QuaviVel.Server", "verze.xml"), puvodni = File.ReadAllText(verze);
             try
             {
                 File.WriteAllText(verze, puvodni.Replace("../bin/QuaviVelKlient.exe", novy));

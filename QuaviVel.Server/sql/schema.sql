@@ -1,4 +1,4 @@
--- PostgreSQL schema of the server (004): tables and one function per stored procedure that SQL.cs
+-- PostgreSQL schema of the server: tables and one function per stored procedure that SQL.cs
 -- calls. Loaded by start-site.sh; safe to load again.
 
 CREATE TABLE IF NOT EXISTS zakaznik (

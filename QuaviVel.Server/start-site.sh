@@ -1,6 +1,6 @@
 #!/bin/bash
-# Starts the server (004): PostgreSQL with the schema, fastcgi-mono-server4 serving this folder,
-# and nginx in front of it on 127.0.0.1:$QUAVIVEL_PORT (default 8080). Build 004 first.
+# Starts the server: PostgreSQL with the schema, fastcgi-mono-server4 serving this folder,
+# and nginx in front of it on 127.0.0.1:$QUAVIVEL_PORT (default 8080). Build the server first.
 # "start-site.sh stop" ends fastcgi-mono-server4 and nginx.
 set -e
 SITE="$(cd "$(dirname "$0")" && pwd)"
