@@ -67,7 +67,7 @@ namespace QuaviVel.Konfigurator
         /// <summary> Seznam adresátů. </summary>
         private List<AdresatSeznam> seznamAdresatu;
         /// <summary> Uloží, zda se má použít podsložka.</summary>
-        private bool archivVytvaredPodslozky;
+        private bool archivVytvaretPodslozky;
         /// <summary> Uloží heslo uživatele.</summary>
         private string heslo;
         /// <summary> Uloží id uživatele.</summary>
@@ -180,8 +180,8 @@ namespace QuaviVel.Konfigurator
         /// </summary>
         public bool ArchivaceVytvaretPodslozky
         {
-            get { return archivVytvaredPodslozky; }
-            set { archivVytvaredPodslozky = value; }
+            get { return archivVytvaretPodslozky; }
+            set { archivVytvaretPodslozky = value; }
         }
 
         /// <summary>
@@ -660,7 +660,7 @@ namespace QuaviVel.Konfigurator
             logSlozkaLogu = appAdr + "\\Logs";
             logMazatStareSoubory = global::QuaviVel.Konfigurator.Properties.Settings.Default.LogMazatStareSoubory;
             logMazatPoDnech = global::QuaviVel.Konfigurator.Properties.Settings.Default.LogMazatPoDnech;
-            archivVytvaredPodslozky = global::QuaviVel.Konfigurator.Properties.Settings.Default.ArchivPouzitPodslozky;
+            archivVytvaretPodslozky = global::QuaviVel.Konfigurator.Properties.Settings.Default.ArchivPouzitPodslozky;
             seznamAdresatu = new List<AdresatSeznam>();
 
             prijemSlozkaArchiv = global::QuaviVel.Konfigurator.Properties.Settings.Default.PrijemSlozkaArchiv;
@@ -704,7 +704,7 @@ namespace QuaviVel.Konfigurator
         {
             Nastaveni n = new Nastaveni();
             XmlSerializer serializer = new XmlSerializer(typeof(Nastaveni));
-            StreamReader sW;
+            StreamReader sR;
 
             // With no file present, the defaults are written out first and then read straight
             // back, so the first run produces a complete settings.xml.
@@ -728,20 +728,20 @@ namespace QuaviVel.Konfigurator
                 nastaveni = n;
             }
 
-            sW = null;
+            sR = null;
 
             try
             {
-                sW = new StreamReader(souborSNastavenim);
+                sR = new StreamReader(souborSNastavenim);
                 // A corrupt or incompatible XML file ends up in the catch below, and the existing
                 // cached instance stays in place.
-                n = (Nastaveni)serializer.Deserialize(sW);
+                n = (Nastaveni)serializer.Deserialize(sR);
             }
             catch (Exception ex)
             {
                 throw new Exception(ex.Message);
             }
-            finally { if (sW != null) { sW.Close(); } }
+            finally { if (sR != null) { sR.Close(); } }
 
             // The shared instance is replaced only after a successful read, so a failed load never
             // leaves it half filled.

@@ -48,7 +48,7 @@ namespace QuaviVel.Konfigurator {
         /// Used to check, start and stop the Windows service. SpustenaSluzba records what this
         /// instance last saw.
         /// </summary>
-        private ObsluhaSluzby nastaveni = new ObsluhaSluzby();
+        private ObsluhaSluzby obsluhaSluzby = new ObsluhaSluzby();
         private PictureBox pictureBox10;
         private PictureBox pictureBox8;
         private PictureBox pictureBox9;
@@ -69,7 +69,7 @@ namespace QuaviVel.Konfigurator {
                 Thread.CurrentThread.CurrentUICulture = CultureInfo.CreateSpecificCulture("sk-SK");
                 Thread.CurrentThread.CurrentCulture = CultureInfo.CreateSpecificCulture("sk-SK");
                 NazevAplikace = "MediDat klient " +
-                                 Application.ProductVersion.Substring(0, Application.ProductVersion.Length - 2).ToString() +
+                                 Application.ProductVersion.Substring(0, Application.ProductVersion.Length - 2) +
                                  " - Nastavenia aplikácie";
                 break;
             default:
@@ -82,7 +82,6 @@ namespace QuaviVel.Konfigurator {
             // Culture must already be set here. Otherwise controls load their texts from the
             // neutral resources.
             InitializeComponent();
-            Size clientSizeDefault = ClientSize;
             Text = string.Format("MediDat - Nastavení v.{0}",FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetEntryAssembly().Location).ProductVersion); 
            
             
@@ -97,7 +96,7 @@ namespace QuaviVel.Konfigurator {
 
             // The service state is read once, when the window opens. spustitSluzbu acts only when
             // the checkbox differs from this remembered state.
-            if (nastaveni.KontrolaSluzby()) {
+            if (obsluhaSluzby.KontrolaSluzby()) {
                 
                 SpustenaSluzba = true;
                 chbxNastavitJakoSluzbu.Checked = true;
@@ -286,25 +285,21 @@ namespace QuaviVel.Konfigurator {
         private void cmbJazyk_SelectedIndexChanged(object sender, EventArgs e) {
             switch (cmbJazyk.SelectedIndex) {
             case 0:
-                ObsluhaSluzby nastaveni = new ObsluhaSluzby();
                 ChangeLanguage("cs-CZ");
                 Text = NazevAplikace;
                 cmbJazyk.SelectedIndex = 0;
                 break;
             case 1:
-                nastaveni = new ObsluhaSluzby();
                 ChangeLanguage("sk-SK");
                 Text = NazevAplikace;
                 cmbJazyk.SelectedIndex = 1;
                 break;
             case 2:
-                nastaveni = new ObsluhaSluzby();
                 ChangeLanguage("en-US");
                 Text = NazevAplikace;
                 cmbJazyk.SelectedIndex = 2;
                 break;
             default:
-                nastaveni = new ObsluhaSluzby();
                 ChangeLanguage("en-US");
                 Text = NazevAplikace;
                 cmbJazyk.SelectedIndex = 2;
@@ -423,8 +418,7 @@ namespace QuaviVel.Konfigurator {
             if (lvwSeznamAdresatu.FocusedItem == null) {
                 return;
             }
-            // Key value 46 is the Delete key.
-            if (e.KeyValue == 46) {
+            if (e.KeyValue == (int)Keys.Delete) {
                 foreach (ListViewItem A in lvwSeznamAdresatu.SelectedItems) {
                     lvwSeznamAdresatu.Items.Remove(A);
                 }
@@ -706,7 +700,7 @@ namespace QuaviVel.Konfigurator {
         private void spustitSluzbu() {
             if (chbxNastavitJakoSluzbu.Checked == true) {
                 if (!SpustenaSluzba) {
-                    if (nastaveni.SpustitSluzbu()) {
+                    if (obsluhaSluzby.SpustitSluzbu()) {
                         SpustenaSluzba = true;
                         MessageBox.Show(Resources.sluzbaSpustena, Resources.sluzbaSpusteno, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -719,7 +713,7 @@ namespace QuaviVel.Konfigurator {
             }
             else {
                 if (SpustenaSluzba) {
-                    if (nastaveni.ZastavitSluzbu()) {
+                    if (obsluhaSluzby.ZastavitSluzbu()) {
                         SpustenaSluzba = false;
                         MessageBox.Show(Resources.sluzbaZastavit, Resources.sluzbaZastaveno, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }

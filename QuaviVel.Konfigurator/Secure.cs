@@ -77,8 +77,8 @@ namespace QuaviVel.Konfigurator
             EnvelopedCms cms = new EnvelopedCms(new ContentInfo(data));
             // The recipient certificate must already be in RecipientCert under this serial number,
             // or a KeyNotFoundException is thrown.
-            CmsRecipient reciptient = new CmsRecipient(SubjectIdentifierType.IssuerAndSerialNumber, RecipientCert[certificate.SerialNumber]);
-            cms.Encrypt(reciptient);
+            CmsRecipient recipient = new CmsRecipient(SubjectIdentifierType.IssuerAndSerialNumber, RecipientCert[certificate.SerialNumber]);
+            cms.Encrypt(recipient);
 
             return cms.Encode();
         }
