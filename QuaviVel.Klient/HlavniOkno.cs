@@ -109,7 +109,7 @@ namespace QuaviVel.Klient
                 case 1:
                     Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
                     Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("sk-SK");
-                    NazevAplikace = String.Format("MediDat klient");
+                    NazevAplikace = "MediDat klient";
                     break;
                 default:
                     Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.CreateSpecificCulture("cs-CZ");
@@ -121,7 +121,6 @@ namespace QuaviVel.Klient
             // The culture must be set before this call, because the designer code applies
             // localized resources for whatever UI culture is current.
             InitializeComponent();
-            Size Velikost1 = this.ClientSize;
             this.Text = NazevAplikace;
             this.Icon = Properties.Resources.MediDat_Final;
             Init();
@@ -165,10 +164,10 @@ namespace QuaviVel.Klient
                 // sent archive folder.
                 if (Nastaveni.NastaveniAplikace.MazatArchiv)
                 {
-                    DirectoryInfo Adresarik = new DirectoryInfo(Nastaveni.NastaveniAplikace.PrijemSlozkaArchiv);
-                    DirectoryInfo Adresarik2 = new DirectoryInfo(Nastaveni.NastaveniAplikace.OdeslaniSlozkaArchivace);
+                    DirectoryInfo archivPrijmu = new DirectoryInfo(Nastaveni.NastaveniAplikace.PrijemSlozkaArchiv);
+                    DirectoryInfo archivOdeslani = new DirectoryInfo(Nastaveni.NastaveniAplikace.OdeslaniSlozkaArchivace);
 
-                    foreach (FileInfo file in Adresarik.GetFiles())
+                    foreach (FileInfo file in archivPrijmu.GetFiles())
                     {
                         // Age is counted from the file's creation time in whole or fractional
                         // days, with >= as the test. With a limit of 30, a file created 30.2 days
@@ -180,7 +179,7 @@ namespace QuaviVel.Klient
                         }
                     }
 
-                    foreach (FileInfo file in Adresarik2.GetFiles())
+                    foreach (FileInfo file in archivOdeslani.GetFiles())
                     {
                         if ((DateTime.Now.Subtract(file.CreationTime).TotalDays) >= Nastaveni.NastaveniAplikace.MazatArchivDny)
                         {
@@ -280,7 +279,7 @@ namespace QuaviVel.Klient
             // Switches the display back to not connected and logs the disconnection.
             skryjPripojeni();
             // A run may have created log files, so the log buttons are re-evaluated.
-            kotrolaLogu();
+            kontrolaLogu();
             btnPrerusit.Enabled = false;
             Refresh();
         }
@@ -351,7 +350,7 @@ namespace QuaviVel.Klient
             skryjPripojeni();
             btnStahnout.Enabled = true;
             btnOdeslat.Enabled = true;
-            kotrolaLogu();
+            kontrolaLogu();
             btnPrerusit.Enabled = false;
             Refresh();
         }
@@ -444,7 +443,7 @@ namespace QuaviVel.Klient
                     // The per-run statistics must be reset before the worker starts, because the
                     // progress bar's Maximum and Value are read from them.
                     proxy.StatistikaPrenosu.Vynuluj();
-                    proxy.OdeslaniPoJednomAdresareId = null;
+                    proxy.OdeslaniPoJednomSoubory = null;
 
                     // Throws if the worker is still busy. That case, and any reset failure, ends
                     // in a critical bubble with empty statistics.
@@ -494,7 +493,7 @@ namespace QuaviVel.Klient
                     // The same per-run reset as for sending; the cumulative download counter is
                     // kept.
                     proxy.StatistikaPrenosu.Vynuluj();
-                    proxy.OdeslaniPoJednomAdresareId = null;
+                    proxy.OdeslaniPoJednomSoubory = null;
 
                     bgwPrijem.RunWorkerAsync();
                 }
@@ -584,7 +583,7 @@ namespace QuaviVel.Klient
             // interval.
             this.tmrAutomatickyOdeslat_Tick(null, null);
             this.tmrAutomatickyPrijmout_Tick(null, null);
-            kotrolaLogu();
+            kontrolaLogu();
             spustitCasovac();
             // The tray tooltip takes the window title, including the version in Czech.
             notifyIkona.Text = this.Text;
@@ -610,17 +609,17 @@ namespace QuaviVel.Klient
         {
             if (lang == "cs-CZ")
             {
-                NazevAplikace = String.Format("MediDat klient");
+                NazevAplikace = "MediDat klient";
                 this.Text = NazevAplikace;
             }
             else if (lang == "sk-SK")
             {
-                NazevAplikace = String.Format("MediDat klient");
+                NazevAplikace = "MediDat klient";
                 this.Text = NazevAplikace;
             }
             else if (lang == "en-US")
             {
-                NazevAplikace = String.Format("MediDat Client");
+                NazevAplikace = "MediDat Client";
                 this.Text = NazevAplikace;
             }
 
@@ -648,7 +647,7 @@ namespace QuaviVel.Klient
         /// file exists. This branch only enables; without a log folder only the buttons are
         /// disabled.
         /// </summary>
-        private void kotrolaLogu()
+        private void kontrolaLogu()
         {
             if (Nastaveni.NastaveniAplikace.LogSlozkaLogu != string.Empty)
             {
@@ -724,7 +723,7 @@ namespace QuaviVel.Klient
                         else
                         {
                             notifyIkona.BalloonTipIcon = ToolTipIcon.Warning;
-                            notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.StahnutoPocetOperaci.ToString(), resultset.StahnutoPocetChyb.ToString().ToString(), BubliTyp, Environment.NewLine);
+                            notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.StahnutoPocetOperaci.ToString(), resultset.StahnutoPocetChyb.ToString(), BubliTyp, Environment.NewLine);
                         }
                         break;
 
@@ -738,7 +737,7 @@ namespace QuaviVel.Klient
                         else
                         {
                             notifyIkona.BalloonTipIcon = ToolTipIcon.Warning;
-                            notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.PoslanoPocetOperaci.ToString(), resultset.PoslanoPocetChyb.ToString().ToString(), BubliTyp, Environment.NewLine);
+                            notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.PoslanoPocetOperaci.ToString(), resultset.PoslanoPocetChyb.ToString(), BubliTyp, Environment.NewLine);
                         }
                         break;
 
@@ -749,7 +748,7 @@ namespace QuaviVel.Klient
 
                     case TypBubliny.Oboje:
                         notifyIkona.BalloonTipIcon = ToolTipIcon.Info;
-                        notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.StahnutoPocetOperaci.ToString(), resultset.StahnutoPocetChyb.ToString().ToString(), Resources.bubbleStazeno, Environment.NewLine) + Environment.NewLine + string.Format(Resources.bubbleWarning, resultset.PoslanoPocetOperaci.ToString(), resultset.PoslanoPocetChyb.ToString().ToString(), Resources.bubbleOdeslano, Environment.NewLine);
+                        notifyIkona.BalloonTipText = string.Format(Resources.bubbleWarning, resultset.StahnutoPocetOperaci.ToString(), resultset.StahnutoPocetChyb.ToString(), Resources.bubbleStazeno, Environment.NewLine) + Environment.NewLine + string.Format(Resources.bubbleWarning, resultset.PoslanoPocetOperaci.ToString(), resultset.PoslanoPocetChyb.ToString(), Resources.bubbleOdeslano, Environment.NewLine);
                         break;
 
                     default:
@@ -950,7 +949,7 @@ namespace QuaviVel.Klient
             Thread.Sleep(500);
             skryjPripojeni();
             btnOdeslat.Enabled = true;
-            kotrolaLogu();
+            kontrolaLogu();
         }
 
         /// <summary>
@@ -979,7 +978,7 @@ namespace QuaviVel.Klient
             this.ShowBubble(proxy.StatistikaPrenosu, TypBubliny.Prijeti);
             skryjPripojeni();
             btnStahnout.Enabled = true;
-            kotrolaLogu();
+            kontrolaLogu();
         }
 
         private void tsmiPripojeni_Click(object sender, EventArgs e)

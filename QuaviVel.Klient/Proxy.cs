@@ -18,7 +18,7 @@ namespace QuaviVel.Klient
 {
     public class Proxy
     {
-        private static StatistikaPrenosu celkovastatistikaPrenosu = new StatistikaPrenosu();
+        private static StatistikaPrenosu celkovaStatistikaPrenosu = new StatistikaPrenosu();
 
         private static StatistikaPrenosu statistikaPrenosu = new StatistikaPrenosu();
 
@@ -47,7 +47,6 @@ namespace QuaviVel.Klient
             
 
             proxy = new Server.Server();
-            var soubor = new Soubor();
 
             proxy.AuthHeaderValue = new AuthHeader();
             proxy.AuthHeaderValue.Login = login;
@@ -64,7 +63,6 @@ namespace QuaviVel.Klient
         public Proxy(string login, string heslo, string uri, string proxyLogin, string proxyHeslo, int proxyPort, string ProxyAdress, string UserId)
         {
             proxy = new Server.Server();
-            var soubor = new Soubor();
 
             proxy.AuthHeaderValue = new AuthHeader();
             proxy.AuthHeaderValue.Login = login;
@@ -89,7 +87,7 @@ namespace QuaviVel.Klient
         {
             get
             {
-                return celkovastatistikaPrenosu;
+                return celkovaStatistikaPrenosu;
             }
         }
 
@@ -129,7 +127,7 @@ namespace QuaviVel.Klient
             }
         }
 
-        public string[] OdeslaniPoJednomAdresareId
+        public string[] OdeslaniPoJednomSoubory
         {
             get
             {
@@ -226,7 +224,7 @@ namespace QuaviVel.Klient
                     odeslaniPoJednomSouboryIndex = 0;
                     statistikaPrenosu.VynulujOdeslane();
                     statistikaPrenosu.PosilanoCelkem = odeslaniPoJednomSoubory.Length;
-                    celkovastatistikaPrenosu.PosilanoCelkem += odeslaniPoJednomSoubory.Length;
+                    celkovaStatistikaPrenosu.PosilanoCelkem += odeslaniPoJednomSoubory.Length;
                 }
 
                 if (odeslaniPoJednomSouboryIndex < odeslaniPoJednomSoubory.Length)
@@ -254,7 +252,7 @@ namespace QuaviVel.Klient
                 string[] soubory = SeznamKOdeslani(adresarOdkud);
 
                 statistikaPrenosu.PosilanoCelkem = soubory.Length;
-                celkovastatistikaPrenosu.PosilanoCelkem += soubory.Length;
+                celkovaStatistikaPrenosu.PosilanoCelkem += soubory.Length;
 
                 foreach (var soubor in soubory)
                 {
@@ -293,7 +291,7 @@ namespace QuaviVel.Klient
                 if (keStazeniPoJednom != null)
                 {
                     statistikaPrenosu.StahovanoCelkem = keStazeniPoJednom.Length;
-                    celkovastatistikaPrenosu.StahovanoCelkem += keStazeniPoJednomIndex == 0 ? keStazeniPoJednom.Length : 0;
+                    celkovaStatistikaPrenosu.StahovanoCelkem += keStazeniPoJednomIndex == 0 ? keStazeniPoJednom.Length : 0;
 
                     PocetSouboru = keStazeniPoJednomIndex;
 
@@ -531,11 +529,11 @@ namespace QuaviVel.Klient
             }
         }
 
-        private void DeleteFile(string Fullpath)
+        private void DeleteFile(string fullPath)
         {
-            if (!String.IsNullOrEmpty(Fullpath))
+            if (!String.IsNullOrEmpty(fullPath))
             {
-                File.Delete(Fullpath);
+                File.Delete(fullPath);
             }
         }
 
@@ -568,7 +566,7 @@ namespace QuaviVel.Klient
 
             if (soubor.Velikost > 5242880)
             {
-                Log.ZalogujProvoz(String.Format(Resources.logPrilizVelkySoubor, Path.GetFileName(plnaCestaSouboru).ToString()));
+                Log.ZalogujProvoz(String.Format(Resources.logPrilizVelkySoubor, Path.GetFileName(plnaCestaSouboru)));
                 throw new Exception(Resources.logPrilizVelkySoubor);
             }
 
@@ -593,7 +591,7 @@ namespace QuaviVel.Klient
             }
             catch (Exception ex)
             {
-                Log.ZalogujProvoz(String.Format(Resources.logSelhaniArchivace, Path.GetFileName(plnaCestaSouboru).ToString()));
+                Log.ZalogujProvoz(String.Format(Resources.logSelhaniArchivace, Path.GetFileName(plnaCestaSouboru)));
                 Log.UlozChybu(ex);
             }
         }
@@ -604,13 +602,13 @@ namespace QuaviVel.Klient
             {
                 PosliJedenSoubor(slozkaArchivu, plnaCestaSouboru, indexovatSoubory, pouzitPodslozky, archivovat);
                 statistikaPrenosu.PoslanoPocetOperaci++;
-                celkovastatistikaPrenosu.PoslanoPocetOperaci++;
+                celkovaStatistikaPrenosu.PoslanoPocetOperaci++;
             }
             catch (System.TimeoutException exc)
             {
                 Log.ZalogujProvoz(String.Format(Resources.logSouborChybaPoslaniStop, plnaCestaSouboru));
                 statistikaPrenosu.PoslanoPocetChyb++;
-                celkovastatistikaPrenosu.PoslanoPocetChyb++;
+                celkovaStatistikaPrenosu.PoslanoPocetChyb++;
                 throw exc;
             }
             catch (Exception exc)
@@ -628,7 +626,7 @@ namespace QuaviVel.Klient
                     }
                 Log.UlozChybu(exc);
                 statistikaPrenosu.PoslanoPocetChyb++;
-                celkovastatistikaPrenosu.PoslanoPocetChyb++;
+                celkovaStatistikaPrenosu.PoslanoPocetChyb++;
                 
             }
         }
@@ -693,10 +691,10 @@ namespace QuaviVel.Klient
         private void StahniJedenSoubor(string adresarKam, Prenos prenos, bool vytvaretPodslozku, bool vytvaretSlozkuKoncovky, bool indexovatSoubory, bool archivovat, string archivSlozka)
         {
             string cilovaCesta;
-            string INDEX_KAM_TMP;
+            string indexovanaCesta;
 
-            bool f_mode = QuaviVel.Konfigurator.Nastaveni.NastaveniAplikace.PrijemPodslozkaLIS;
-            bool g_mode = QuaviVel.Konfigurator.Nastaveni.NastaveniAplikace.PrijemPodslozkaLab;
+            bool podslozkaLIS = QuaviVel.Konfigurator.Nastaveni.NastaveniAplikace.PrijemPodslozkaLIS;
+            bool podslozkaLab = QuaviVel.Konfigurator.Nastaveni.NastaveniAplikace.PrijemPodslozkaLab;
 
             switch (QuaviVel.Konfigurator.Nastaveni.NastaveniAplikace.Jazyk)
             {
@@ -707,8 +705,8 @@ namespace QuaviVel.Klient
 
             var soubor = proxy.StahniSoubor(prenos.Soubor.Id);
 
-            uint sPocitanehoCrc = Crc32.Spocitej(soubor.Data);
-            if (soubor.Crc != sPocitanehoCrc) throw new Exception(String.Format(Resources.chybaNesouhlasiCrc, soubor.Jmeno));
+            uint spocitaneCrc = Crc32.Spocitej(soubor.Data);
+            if (soubor.Crc != spocitaneCrc) throw new Exception(String.Format(Resources.chybaNesouhlasiCrc, soubor.Jmeno));
 
             cilovaCesta = adresarKam + "\\" + (vytvaretPodslozku ? prenos.IdOdesilatel + "\\" : "") + (vytvaretSlozkuKoncovky ? Path.GetExtension(soubor.Jmeno).TrimStart('.').ToUpper() + "\\" : "") + prenos.Soubor.Jmeno;
             OverCestu(adresarKam, cilovaCesta);
@@ -726,7 +724,7 @@ namespace QuaviVel.Klient
             string zpravaNazev = "";
             string labCis = "";
 
-            if (f_mode && suffix.ToLower() == "xml")
+            if (podslozkaLIS && suffix.ToLower() == "xml")
             {
                 XmlDocument doc = new XmlDocument();
                 MemoryStream strm = new MemoryStream(soubor.Data);
@@ -748,7 +746,7 @@ namespace QuaviVel.Klient
                                 Directory.CreateDirectory(directoryPath + "\\" + LISName);
                             }
 
-                            if (g_mode)
+                            if (podslozkaLab)
                             {
                                 XmlNodeList listNodes = doc.LastChild.ChildNodes;
                                 for (int j = 0; j < listNodes.Count; j++)
@@ -765,16 +763,16 @@ namespace QuaviVel.Klient
                                                 {
                                                     if (list3Nodes[l].Name == "jmeno")
                                                     {
-                                                        string IndexRLIS = list3Nodes[l].InnerText;
-                                                        labCis = IndexRLIS;
-                                                        if (!String.IsNullOrEmpty(IndexRLIS))
+                                                        string LISLabName = list3Nodes[l].InnerText;
+                                                        labCis = LISLabName;
+                                                        if (!String.IsNullOrEmpty(LISLabName))
                                                         {
-                                                            OverCestu(adresarKam, directoryPath + "\\" + LISName + "\\" + IndexRLIS + "\\" + soubor.Jmeno);
-                                                            if (!Directory.Exists(directoryPath + "\\" + LISName + "\\" + IndexRLIS))
+                                                            OverCestu(adresarKam, directoryPath + "\\" + LISName + "\\" + LISLabName + "\\" + soubor.Jmeno);
+                                                            if (!Directory.Exists(directoryPath + "\\" + LISName + "\\" + LISLabName))
                                                             {
-                                                                Directory.CreateDirectory(directoryPath + "\\" + LISName + "\\" + IndexRLIS);
+                                                                Directory.CreateDirectory(directoryPath + "\\" + LISName + "\\" + LISLabName);
                                                             }
-                                                            cilovaCesta = directoryPath + "\\" + LISName + "\\" + IndexRLIS + "\\" + soubor.Jmeno;
+                                                            cilovaCesta = directoryPath + "\\" + LISName + "\\" + LISLabName + "\\" + soubor.Jmeno;
                                                         }
                                                     }
                                                 }
@@ -803,7 +801,7 @@ namespace QuaviVel.Klient
                 File.WriteAllBytes(cilovaCesta, soubor.Data);
                 if (archivovat == true)
                 {
-                    ArchiveFile(cilovaCesta, archivSlozka, prenos.IdOdesilatel, false, false, vytvaretPodslozku, indexovatSoubory, vytvaretSlozkuKoncovky, suffix, soubor.Jmeno, f_mode, zpravaNazev, g_mode, labCis, soubor.Data);
+                    ArchiveFile(cilovaCesta, archivSlozka, prenos.IdOdesilatel, false, false, vytvaretPodslozku, indexovatSoubory, vytvaretSlozkuKoncovky, suffix, soubor.Jmeno, podslozkaLIS, zpravaNazev, podslozkaLab, labCis, soubor.Data);
                 }
             }
             else
@@ -812,13 +810,13 @@ namespace QuaviVel.Klient
                 i = 1;
                 while (true)
                 {
-                    INDEX_KAM_TMP = directoryPath + "\\" + Path.GetFileNameWithoutExtension(cilovaCesta) + "(" + i.ToString() + ")" + Path.GetExtension(cilovaCesta);
-                    if (File.Exists(INDEX_KAM_TMP) == false)
+                    indexovanaCesta = directoryPath + "\\" + Path.GetFileNameWithoutExtension(cilovaCesta) + "(" + i.ToString() + ")" + Path.GetExtension(cilovaCesta);
+                    if (File.Exists(indexovanaCesta) == false)
                     {
-                        File.WriteAllBytes(INDEX_KAM_TMP, soubor.Data);
+                        File.WriteAllBytes(indexovanaCesta, soubor.Data);
                         if (archivovat == true)
                         {
-                            ArchiveFile(cilovaCesta, archivSlozka, prenos.IdOdesilatel, false, false,vytvaretPodslozku, indexovatSoubory, vytvaretSlozkuKoncovky, suffix, soubor.Jmeno, f_mode, zpravaNazev, g_mode, labCis, soubor.Data);
+                            ArchiveFile(cilovaCesta, archivSlozka, prenos.IdOdesilatel, false, false,vytvaretPodslozku, indexovatSoubory, vytvaretSlozkuKoncovky, suffix, soubor.Jmeno, podslozkaLIS, zpravaNazev, podslozkaLab, labCis, soubor.Data);
                         }
                         break;
                     }
@@ -841,13 +839,13 @@ namespace QuaviVel.Klient
             {
                 StahniJedenSoubor(adresarKam, prenos, vytvaretPodslozku, vytvaretSlozkuKoncovky, indexovatSoubory, archivovat, archivSlozka);
                 statistikaPrenosu.StahnutoPocetOperaci++;
-                celkovastatistikaPrenosu.StahnutoPocetOperaci++;
+                celkovaStatistikaPrenosu.StahnutoPocetOperaci++;
             }
             catch (System.TimeoutException exc)
             {
                 Log.ZalogujProvoz(String.Format(Resources.logSouborChybaStazeniStop, prenos.Soubor.Jmeno, prenos.IdOdesilatel));
                 statistikaPrenosu.StahnutoPocetChyb++;
-                celkovastatistikaPrenosu.StahnutoPocetChyb++;
+                celkovaStatistikaPrenosu.StahnutoPocetChyb++;
                 throw exc;
             }
             catch (Exception exc)
@@ -855,7 +853,7 @@ namespace QuaviVel.Klient
                 Log.ZalogujProvoz(String.Format(Resources.logSouborChybaStazeni, prenos.Soubor.Jmeno, prenos.IdOdesilatel));
                 Log.UlozChybu(exc);
                 statistikaPrenosu.StahnutoPocetChyb++;
-                celkovastatistikaPrenosu.StahnutoPocetChyb++;
+                celkovaStatistikaPrenosu.StahnutoPocetChyb++;
             }
         }
     }
