@@ -36,7 +36,7 @@ namespace QuaviVel.Sluzba
         /// Once true, LoadSetting no longer deserializes, so settings changed after the first
         /// successful load are not picked up while the service runs.
         /// </summary>
-        private static bool IsLoading = false;
+        private static bool IsLoaded = false;
 
         private QuaviVel.Konfigurator.Nastaveni nastaveni = null;
 
@@ -152,7 +152,7 @@ namespace QuaviVel.Sluzba
         {
             // Settings once loaded are kept, so a settings file missing or locked on a later tick
             // does not stop that tick's run.
-            if (IsLoading) return;
+            if (IsLoaded) return;
             // Create an XmlSerializer for the Nastaveni type.
             XmlSerializer ser = new XmlSerializer(typeof(QuaviVel.Konfigurator.Nastaveni));
             string path = String.Format("{0}\\settings.xml", Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
@@ -162,7 +162,7 @@ namespace QuaviVel.Sluzba
             {
                 try
                 {
-                    if (!IsLoading)
+                    if (!IsLoaded)
                     {
                         nastaveni = (QuaviVel.Konfigurator.Nastaveni)ser.Deserialize(fs);
                         WriteStateLog("Služba MediDat úspěšně načetla nastavení aplikace.");
@@ -170,12 +170,12 @@ namespace QuaviVel.Sluzba
 
                     // This is reached only when deserialization does not throw. A failed load
                     // leaves the flag false, so the next call tries again.
-                    IsLoading = true;
+                    IsLoaded = true;
                 }
                 catch (Exception e)
                 {
                     WriteStateLog("Služba MediDat má potíže s načtením nastavení aplikace." + Environment.NewLine + Environment.NewLine + e.Message);
-                    IsLoading = false;
+                    IsLoaded = false;
                 }
             }
         }
