@@ -59,8 +59,7 @@ namespace QuaviVel.Server
         public List<Prenos> SeznamNestazenychPrenosu(string TypSouboru)
         {
             try {
-                List<Prenos> lstDefekt = instanceSQL.SeznamNestazenychPrenosu(TypSouboru);
-                return lstDefekt;
+                return instanceSQL.SeznamNestazenychPrenosu(TypSouboru);
             }
             catch (Exception ex) {
                 UlozChybu(ex);
@@ -71,7 +70,7 @@ namespace QuaviVel.Server
         /// <summary>
         /// Stahe soubor ze serveru, jehož Id je zadané
         /// </summary>
-        public Soubor StaniSoubor(int id)
+        public Soubor StahniSoubor(int id)
         {
             try
             {
@@ -127,8 +126,7 @@ namespace QuaviVel.Server
         public ServerNastaveni VratNastaveni()
         {
             try {
-                ServerNastaveni srvNastaveni = instanceSQL.VratNastaveni();
-                return srvNastaveni;
+                return instanceSQL.VratNastaveni();
             }
             catch (Exception ex) {
                 UlozChybu(ex);
@@ -148,8 +146,7 @@ namespace QuaviVel.Server
                 SouborAktualizace[] verze;
                 using (StreamReader ctecka = File.OpenText(WebConfigurationManager.AppSettings["PathToLastestVersionKlientFile"].ToString()))
                     verze = (SouborAktualizace[])ser.Deserialize(ctecka);
-                string sVerzeAktualni = AssemblyName.GetAssemblyName(verze[0].PlnyNazev).Version.ToString();
-                return sVerzeAktualni;
+                return AssemblyName.GetAssemblyName(verze[0].PlnyNazev).Version.ToString();
             }
             catch (Exception ex)
             {

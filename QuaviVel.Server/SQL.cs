@@ -94,10 +94,10 @@ namespace QuaviVel.Server
         {
             // Writing under a source name that is not yet registered makes the event log try to
             // create that source, which needs administrative rights.
-            using (System.Diagnostics.EventLog MyLog = new System.Diagnostics.EventLog())
+            using (System.Diagnostics.EventLog log = new System.Diagnostics.EventLog())
             {
-                MyLog.Source = appName;
-                MyLog.WriteEntry(chybovaHlaska);
+                log.Source = appName;
+                log.WriteEntry(chybovaHlaska);
             }
 
         }
@@ -110,10 +110,10 @@ namespace QuaviVel.Server
         public String ZalogujUzivatele()
         {
             String UserId;
-            String sqlUserId = "SPR_ZalogujUzivatele";
+            String sqlStr = "SPR_ZalogujUzivatele";
             
 
-            SqlCommand cmd = new SqlCommand(sqlUserId, conn);
+            SqlCommand cmd = new SqlCommand(sqlStr, conn);
             cmd.CommandType = CommandType.StoredProcedure;
 
             cmd.Parameters.Add("login", SqlDbType.VarChar);
@@ -136,7 +136,7 @@ namespace QuaviVel.Server
                 // localized text. Any other SQL error is rethrown as it is.
                 if (sqlEx.Number == 60001)
                 {
-                    String hlaska = String.Format(QuaviVel.Server.Properties.Resources.chybaAutentizce);
+                    String hlaska = QuaviVel.Server.Properties.Resources.chybaAutentizce;
                     UlozChybu(hlaska);
                     throw new Exception(hlaska);
                 }
@@ -156,7 +156,7 @@ namespace QuaviVel.Server
 
         public Nullable<int> UlozPrenosSoubor(Prenos prenos)
         {
-            int idTransBld;
+            int idPrenosu;
             String sqlStrPrenos = "SPR_UlozPrenosSouboru";
 
             SqlCommand cmd2 = new SqlCommand(sqlStrPrenos, conn);
@@ -184,7 +184,7 @@ namespace QuaviVel.Server
                 // The procedure must return the new record id as an int in the first column. Any
                 // other type, or no row, makes this cast throw, so a successful call always
                 // returns a value.
-                idTransBld = (int)cmd2.ExecuteScalar();
+                idPrenosu = (int)cmd2.ExecuteScalar();
                 cmd2.Dispose();
             }
             catch (Exception exc)
@@ -193,7 +193,7 @@ namespace QuaviVel.Server
                 throw exc;
             }
 
-            return idTransBld;
+            return idPrenosu;
         }
 
 
@@ -316,15 +316,15 @@ namespace QuaviVel.Server
             List<Prenos> prenosy = new List<Prenos>();
 
             SqlDataReader myReader = null;
-            String sqlmediDat = "SPR_SeznamNestazenychPrenosu";
-            SqlCommand cmdmedica2 = new SqlCommand(sqlmediDat, conn);
-            cmdmedica2.CommandType = CommandType.StoredProcedure;
-            cmdmedica2.Parameters.Add("uid", SqlDbType.VarChar);
-            cmdmedica2.Parameters["uid"].Value = idZakaznika;
+            String sqlStr = "SPR_SeznamNestazenychPrenosu";
+            SqlCommand cmd = new SqlCommand(sqlStr, conn);
+            cmd.CommandType = CommandType.StoredProcedure;
+            cmd.Parameters.Add("uid", SqlDbType.VarChar);
+            cmd.Parameters["uid"].Value = idZakaznika;
 
             try
             {
-                myReader = cmdmedica2.ExecuteReader();
+                myReader = cmd.ExecuteReader();
             }
             catch (Exception exc)
             {
@@ -333,7 +333,7 @@ namespace QuaviVel.Server
                     myReader.Close();
                     myReader.Dispose();
                 }
-                cmdmedica2.Dispose();
+                cmd.Dispose();
                 throw exc;
             }
 
@@ -361,13 +361,13 @@ namespace QuaviVel.Server
                 }
                 myReader.Close();
                 myReader.Dispose();
-                cmdmedica2.Dispose();
+                cmd.Dispose();
             }
             catch (Exception exc)
             {
                 myReader.Close();
                 myReader.Dispose();
-                cmdmedica2.Dispose();
+                cmd.Dispose();
                 throw exc;
             }
 
@@ -502,7 +502,7 @@ namespace QuaviVel.Server
             cmd.Parameters["uid"].Value = idZakaznika;
             cmd.Parameters.Add("F_Id", SqlDbType.VarChar);
             // The id is sent as VarChar even though the method takes an int.
-            cmd.Parameters["F_Id"].Value = (int)idSouboru;
+            cmd.Parameters["F_Id"].Value = idSouboru;
 
             SqlDataReader myReader;
             try
@@ -553,7 +553,7 @@ namespace QuaviVel.Server
             SqlCommand cmd = new SqlCommand(sqlStr, conn);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.Add("F_Id", SqlDbType.Int);
-            cmd.Parameters["F_Id"].Value = (int)idSouboru;
+            cmd.Parameters["F_Id"].Value = idSouboru;
             try
             {
                 cmd.ExecuteNonQuery();
@@ -577,7 +577,7 @@ namespace QuaviVel.Server
             cmd.CommandType = CommandType.StoredProcedure;
 
             cmd.Parameters.Add("F_Id", SqlDbType.Int);
-            cmd.Parameters["F_Id"].Value = (int)idSouboru;
+            cmd.Parameters["F_Id"].Value = idSouboru;
 
             SqlDataReader myReader;
             try

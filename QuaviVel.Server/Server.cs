@@ -44,7 +44,7 @@ namespace QuaviVel.Server
             BLL bll = new BLL(auth);
             try
             {
-                Soubor soubor = bll.StaniSoubor(id);
+                Soubor soubor = bll.StahniSoubor(id);
                 bll.SQLDispose();
                 return soubor;
             }
@@ -132,9 +132,9 @@ namespace QuaviVel.Server
             BLL bll = new BLL(auth);
             try
             {
-                string srvNastaveni = bll.VratVerzi();
+                string verze = bll.VratVerzi();
                 bll.SQLDispose();
-                return srvNastaveni;
+                return verze;
             }
             catch (Exception ex)
             {
